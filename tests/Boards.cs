@@ -71,3 +71,48 @@ namespace Tests
         }
     }
 }
+
+namespace Tests
+{
+    static class Lens
+    {
+        /// <summary>
+        /// What a lens with the radial model of Rectifty (source = c + (p - c)(1 + k |p - c|^2)) makes of
+        /// an ideal 24-bit picture: each taken pixel shows the ideal point that the model sends there.
+        /// </summary>
+        public static Bitmap Distort(Bitmap pcIdeal, double k)
+        {
+            int w = pcIdeal.Width, h = pcIdeal.Height;
+            double cx = w / 2.0, cy = h / 2.0;
+            Rectangle rect = new Rectangle(0, 0, w, h);
+            Bitmap pcOut = new Bitmap(w, h, PixelFormat.Format24bppRgb);
+            BitmapData s = pcIdeal.LockBits(rect, ImageLockMode.ReadOnly, PixelFormat.Format24bppRgb);
+            BitmapData d = pcOut.LockBits(rect, ImageLockMode.WriteOnly, PixelFormat.Format24bppRgb);
+            byte[] src = new byte[s.Stride * h], dst = new byte[d.Stride * h];
+            System.Runtime.InteropServices.Marshal.Copy(s.Scan0, src, 0, src.Length);
+            for (int y = 0; y < h; y++)
+                for (int x = 0; x < w; x++)
+                {
+                    double qx = x, qy = y;
+                    for (int i = 0; i < 20; i++)
+                    {
+                        double f = 1 + k * ((qx - cx) * (qx - cx) + (qy - cy) * (qy - cy));
+                        qx = cx + (x - cx) / f;
+                        qy = cy + (y - cy) / f;
+                    }
+                    int ix = (int)Math.Round(qx), iy = (int)Math.Round(qy);
+                    byte v = 255;
+                    for (int c = 0; c < 3; c++)
+                    {
+                        if (ix >= 0 && iy >= 0 && ix < w && iy < h)
+                            v = src[iy * s.Stride + ix * 3 + c];
+                        dst[y * d.Stride + x * 3 + c] = v;
+                    }
+                }
+            System.Runtime.InteropServices.Marshal.Copy(dst, 0, d.Scan0, dst.Length);
+            pcIdeal.UnlockBits(s);
+            pcOut.UnlockBits(d);
+            return pcOut;
+        }
+    }
+}
