@@ -885,8 +885,10 @@ namespace VellaNia
                 //8位采集
                 if (format == PixelFormat.Format8bppIndexed)
                     param.PixelFormat = 0;
+                //16位采集
+                else if (format == PixelFormat.Format16bppGrayScale) param.PixelFormat = 1;
                 //24位采集
-                else param.PixelFormat = 1;
+                else param.PixelFormat = 2;
                 param.Gamma = Gamma;
                 param.Gain = Gain;
                 param.Brightness = Brightness;
