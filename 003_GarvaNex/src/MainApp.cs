@@ -90,6 +90,159 @@ namespace GarvaNex
             }
         }
 
+        /// <summary>
+        /// Runs on a worker thread, so all UI access goes through Invoke or BeginInvoke. On any
+        /// failure it calls tsbRun_Click to put the UI back in the stopped state.
+        /// </summary>
+        void Runner()
+        {
+            if (!CameraMgr.Environment.getInstance("0").IsInited(0))
+            {
+                if (!CameraMgr.Environment.getInstance("0").initCamera(0))
+                {
+                    BeginInvoke(new MethodInvoker(() =>
+                    {
+                        MessageBox.Show("初始化相机失败.");
+                        tsbRun_Click(null, null);
+                    }));
+                    m_bRunnerStopped = true;
+                    return;
+                }
+            }
+
+            if (!CameraMgr.Environment.getInstance("0").IsStarted(0))
+            {
+                if (!CameraMgr.Environment.getInstance("0").startCamera(0))
+                {
+                    BeginInvoke(new MethodInvoker(() =>
+                    {
+                        MessageBox.Show("启动相机失败.");
+                        tsbRun_Click(null, null);
+                    }));
+                    m_bRunnerStopped = true;
+                    CameraMgr.Environment.getInstance("0").uninitCamera(0);
+                    return;
+                }
+            }
+
+            Bitmap bmp = null;
+            UInt32 nBufLen = 0;
+            PointF[] apcPhy = new PointF[0];
+            PointF[] apcPix = new PointF[0];
+
+            while (!m_bStopRunner)
+            {
+                if (GlobalVal.PauseTask)
+                {
+                    Thread.Sleep(50);
+                    continue;
+                }
+
+                if (GlobalVal.IsExitApp || GlobalVal.StopTask)
+                {
+                    BeginInvoke(new MethodInvoker(() =>
+                    {
+                        tsbRun_Click(null, null);
+                    }));
+                    break;
+                }
+
+                CameraMgr.Environment.getInstance("0").triggerCamera(0);
+                if (!CameraMgr.Environment.getInstance("0").fetchImage(0, ref bmp, ref nBufLen, 1000))
+                {
+                    BeginInvoke(new MethodInvoker(() =>
+                    {
+                        MessageBox.Show("获取图片失败.");
+                        tsbRun_Click(null, null);
+                    }));
+                    break;
+                }
+
+                // A colour frame becomes 8-bit gray with a gray palette, so it can be masked,
+                // decoded and shown.
+                if (bmp.PixelFormat == System.Drawing.Imaging.PixelFormat.Format24bppRgb)
+                {
+                    Bitmap grayBitmap = new Bitmap(bmp.Width, bmp.Height, System.Drawing.Imaging.PixelFormat.Format8bppIndexed);
+                    System.Drawing.Imaging.ColorPalette pal = grayBitmap.Palette;
+                    for (int i = 0; i < pal.Entries.Length; i++)
+                    {
+                        pal.Entries[i] = Color.FromArgb(i, i, i);
+                    }
+                    grayBitmap.Palette = pal;
+                    System.Drawing.Imaging.BitmapData dstBitmapData = grayBitmap.LockBits(new Rectangle(0, 0, grayBitmap.Width, grayBitmap.Height), System.Drawing.Imaging.ImageLockMode.ReadWrite, grayBitmap.PixelFormat);
+                    System.Drawing.Imaging.BitmapData srcBitmapData = bmp.LockBits(new Rectangle(0, 0, bmp.Width, bmp.Height), System.Drawing.Imaging.ImageLockMode.ReadWrite, bmp.PixelFormat);
+
+                    PictureFormatTransformCaller.PictureFormatTransform.Instance.DIB_To_Gray8(true, srcBitmapData.Scan0, dstBitmapData.Scan0, bmp.Width, bmp.Height);
+
+                    grayBitmap.UnlockBits(dstBitmapData);
+                    bmp.UnlockBits(srcBitmapData);
+                    bmp.Dispose();
+                    bmp = grayBitmap;
+                }
+
+                // The masks are kept in view coordinates; these ratios map them onto the frame.
+                fillMask(bmp, bmp.Width / (float)pbView.Width, bmp.Height / (float)pbView.Height);
+
+                DateTime pcStart = DateTime.Now;
+                if (chkQRSlow.Checked)
+                {
+                    CalibrationArithm.countPosWithQRFast(bmp, ref apcPhy, ref apcPix, 5, false);
+                }
+                else
+                {
+                    CalibrationArithm.countPosWithQRFastest(bmp, ref apcPhy, ref apcPix, 5, false);
+                }
+                double dblMS = (DateTime.Now - pcStart).TotalMilliseconds;
+
+                // The codes are ordered by physical position, so each column of m_apcPix keeps
+                // the same corner from frame to frame.
+                int[] anOrder = new int[apcPhy.Length];
+                for (int i = 0; i < anOrder.Length; i++)
+                {
+                    anOrder[i] = i;
+                }
+                PointF[] apcPhySorted = apcPhy;
+                Array.Sort(anOrder, (a, b) => apcPhySorted[a].Y != apcPhySorted[b].Y ? apcPhySorted[a].Y.CompareTo(apcPhySorted[b].Y) : apcPhySorted[a].X.CompareTo(apcPhySorted[b].X));
+
+                // Invoke blocks until the UI thread owns the frame and the samples, which
+                // pbView_Paint reads.
+                Invoke(new MethodInvoker(() =>
+                {
+                    edtLastTime.Text = dblMS.ToString("F0");
+                    if (anOrder.Length == 4)
+                    {
+                        for (int j = 0; j < 4; j++)
+                        {
+                            m_apcPhy[j] = apcPhy[anOrder[j]];
+                            m_apcPix[m_nCurPos, j] = apcPix[anOrder[j]];
+                            lbPos.Items.Add(string.Format("Phy={0},{1} Pix={2},{3}", m_apcPhy[j].X, m_apcPhy[j].Y, m_apcPix[m_nCurPos, j].X, m_apcPix[m_nCurPos, j].Y));
+                        }
+                        m_nCurPos = (m_nCurPos + 1) % 10;
+                    }
+
+                    if (pbView.Image != null)
+                    {
+                        pbView.Image.Dispose();
+                    }
+                    pbView.Image = bmp;
+                    bmp = null;
+
+                    pbView.Invalidate();
+                }));
+
+                Thread.Sleep(10);
+            }
+
+            if (bmp != null)
+            {
+                bmp.Dispose();
+            }
+
+            m_bRunnerStopped = true;
+            CameraMgr.Environment.getInstance("0").stopCamera(0);
+            CameraMgr.Environment.getInstance("0").uninitCamera(0);
+        }
+
         #region 计算机械外参信息
         /// <summary>
         /// Averages the stored samples per corner, in image pixels.

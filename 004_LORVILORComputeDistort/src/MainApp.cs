@@ -375,7 +375,7 @@ namespace LORVILORComputeDistort
 
                             double a = 0;
                             double b = 0;
-                            ZentaLin.Geometry.fitLine(flds, ref a, ref b);
+                            ZentaLin.Geometry.fitLine(flds, out a, out b);
 
                             double nMinDist = int.MaxValue;
                             double nMaxDist = -int.MaxValue;
