@@ -7,7 +7,7 @@ namespace SpinnakerNET
 	/// of user buffer pointers, and the device, transport-layer and stream node maps. The
 	/// constructor sets them all to null, so they stay null until something else assigns them.
 	/// </summary>
-	public class ManagedCameraBase : IManagedCameraBase, IDisposable
+	public partial class ManagedCameraBase : IManagedCameraBase, IDisposable
 	{
 		private unsafe Spinnaker.CameraBase* m_pNativeCameraBase;
 
