@@ -9,7 +9,6 @@ namespace SpinnakerNET
     public partial class ManagedInterface
     {
         private ManagedSystem m_pSystem;
-        private List<string> m_lstSerials = new List<string>();
         private readonly List<ManagedEventHandler> m_lstEventHandlers = new List<ManagedEventHandler>();
 
         internal unsafe ManagedInterface(ManagedSystem pSystem, NativeInterface pInterface) : this()
@@ -49,10 +48,11 @@ namespace SpinnakerNET
         /// <summary>True when the cameras on the interface changed since the last update (and on the first).</summary>
         public virtual bool UpdateCameras()
         {
+            NativeInterface pInterface = native();
             List<string> serials = nativeCameras().Select(c => c.Serial).ToList();
-            bool isDirty = m_bFirstIteration || !serials.SequenceEqual(m_lstSerials);
+            bool isDirty = pInterface.KnownSerials == null || !serials.SequenceEqual(pInterface.KnownSerials);
+            pInterface.KnownSerials = serials;
             m_bFirstIteration = false;
-            m_lstSerials = serials;
             return isDirty;
         }
 

@@ -93,6 +93,7 @@ namespace Spinnaker
         public Action Changed;
         public NativeSystem System;
         public List<string> Selected = new List<string>();
+        public event Action Invalidated;
         IntPtr m_hNode;
 
         /// <summary>The node's native handle.</summary>
@@ -126,6 +127,15 @@ namespace Spinnaker
                 System.Log(ManagedLoggingLevel.LOG_LEVEL_DEBUG, "Set " + Name + " to " + value);
             if (Changed != null)
                 Changed();
+            Invalidate();
+        }
+
+        /// <summary>Tells each registered callback that the node's value may have changed.</summary>
+        public void Invalidate()
+        {
+            Action callbacks = Invalidated;
+            if (callbacks != null)
+                callbacks();
         }
 
         public long GetInt() { Check(false); return Int; }
@@ -327,6 +337,7 @@ namespace Spinnaker
         public readonly string ID;
         public readonly NativeNodeMap TLMap;
         public readonly List<NativeCamera> Cameras;
+        public List<string> KnownSerials;
 
         public NativeInterface(NativeSystem system, string id, NativeCamera[] cameras)
         {

@@ -80,10 +80,7 @@ namespace SpinnakerNET.GenApi
             bool bAllowed = bWrite ? IsWritable : IsReadable;
             if (!bAllowed)
                 throw new SpinnakerException(string.Format("Node {0} is not {1} (access {2})", Name, bWrite ? "writable" : "readable", AccessMode), Error.GENICAM_ERR_ACCESS);
-            T result = NativeCall.Call(call);
-            if (bWrite && Updated != null)
-                Updated(this);
-            return result;
+            return NativeCall.Call(call);
         }
 
         internal void Write(Action call)
@@ -147,12 +144,31 @@ namespace SpinnakerNET.GenApi
             }
         }
 
-        public event NodeEventHandler Updated;
+        private readonly Dictionary<NodeEventHandler, Action> m_mapUpdated = new Dictionary<NodeEventHandler, Action>();
+
+        /// <summary>Raised when the value is written or invalidated through any wrapper of the node.</summary>
+        public event NodeEventHandler Updated
+        {
+            add
+            {
+                Action callback = () => value(this);
+                m_mapUpdated[value] = callback;
+                m_pNative.Invalidated += callback;
+            }
+            remove
+            {
+                Action callback;
+                if (m_mapUpdated.TryGetValue(value, out callback))
+                {
+                    m_pNative.Invalidated -= callback;
+                    m_mapUpdated.Remove(value);
+                }
+            }
+        }
 
         public void Invalidate()
         {
-            if (Updated != null)
-                Updated(this);
+            m_pNative.Invalidate();
         }
 
         /// <summary>Narrows the access mode; RW gives back the native one.</summary>
