@@ -192,8 +192,7 @@ namespace SpinnakerNET
         {
             if (eventName != null && Native.Features[eventName] == null && eventName != "ExposureEnd")
                 throw new SpinnakerException("No event " + eventName, Error.SPINNAKER_ERR_INVALID_PARAMETER);
-            eventHandler.Register();
-            m_lstEventHandlers.Add(eventHandler);
+            eventHandler.RegisterIn(m_lstEventHandlers);
         }
 
         public virtual void RegisterEventHandler(ManagedEventHandler eventHandler)
@@ -203,9 +202,7 @@ namespace SpinnakerNET
 
         public virtual void UnregisterEventHandler(ManagedEventHandler eventHandler)
         {
-            if (!m_lstEventHandlers.Remove(eventHandler))
-                throw new SpinnakerException("Event handler is not registered", Error.SPINNAKER_ERR_INVALID_PARAMETER);
-            eventHandler.Unregister();
+            eventHandler.UnregisterFrom(m_lstEventHandlers);
         }
 
         /// <summary>USB cameras have no packet size to discover.</summary>

@@ -112,15 +112,12 @@ namespace SpinnakerNET
 
         public virtual void RegisterEventHandler(ManagedEventHandler eventHandler)
         {
-            eventHandler.Register();
-            m_lstEventHandlers.Add(eventHandler);
+            eventHandler.RegisterIn(m_lstEventHandlers);
         }
 
         public virtual void UnregisterEventHandler(ManagedEventHandler eventHandler)
         {
-            if (!m_lstEventHandlers.Remove(eventHandler))
-                throw new SpinnakerException("Event handler is not registered", Error.SPINNAKER_ERR_INVALID_PARAMETER);
-            eventHandler.Unregister();
+            eventHandler.UnregisterFrom(m_lstEventHandlers);
         }
 
         public virtual unsafe void RegisterLoggingEventHandler(ManagedLoggingEventHandler loggingCallback)

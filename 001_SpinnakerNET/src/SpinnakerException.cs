@@ -89,10 +89,19 @@ namespace SpinnakerNET
     {
         internal unsafe InterfaceEventRedirector* m_pNativeEvent;
 
-        internal unsafe void Register()
+        /// <summary>Registers the handler in an owner's list, with its native event object.</summary>
+        internal unsafe void RegisterIn(System.Collections.Generic.List<ManagedEventHandler> handlers)
         {
             if (m_pNativeEvent == null)
                 m_pNativeEvent = Module1.Wrap<InterfaceEventRedirector>(this);
+            handlers.Add(this);
+        }
+
+        internal void UnregisterFrom(System.Collections.Generic.List<ManagedEventHandler> handlers)
+        {
+            if (!handlers.Remove(this))
+                throw new SpinnakerException("Event handler is not registered", Error.SPINNAKER_ERR_INVALID_PARAMETER);
+            Cleanup();
         }
 
         /// <summary>Releases the native event object; the handler gets no more events.</summary>
@@ -102,10 +111,6 @@ namespace SpinnakerNET
             m_pNativeEvent = null;
         }
 
-        internal void Unregister()
-        {
-            Cleanup();
-        }
     }
 
     /// <summary>

@@ -162,20 +162,7 @@ namespace GarvaNex
                 // decoded and shown.
                 if (bmp.PixelFormat == System.Drawing.Imaging.PixelFormat.Format24bppRgb)
                 {
-                    Bitmap grayBitmap = new Bitmap(bmp.Width, bmp.Height, System.Drawing.Imaging.PixelFormat.Format8bppIndexed);
-                    System.Drawing.Imaging.ColorPalette pal = grayBitmap.Palette;
-                    for (int i = 0; i < pal.Entries.Length; i++)
-                    {
-                        pal.Entries[i] = Color.FromArgb(i, i, i);
-                    }
-                    grayBitmap.Palette = pal;
-                    System.Drawing.Imaging.BitmapData dstBitmapData = grayBitmap.LockBits(new Rectangle(0, 0, grayBitmap.Width, grayBitmap.Height), System.Drawing.Imaging.ImageLockMode.ReadWrite, grayBitmap.PixelFormat);
-                    System.Drawing.Imaging.BitmapData srcBitmapData = bmp.LockBits(new Rectangle(0, 0, bmp.Width, bmp.Height), System.Drawing.Imaging.ImageLockMode.ReadWrite, bmp.PixelFormat);
-
-                    PictureFormatTransformCaller.PictureFormatTransform.Instance.DIB_To_Gray8(true, srcBitmapData.Scan0, dstBitmapData.Scan0, bmp.Width, bmp.Height);
-
-                    grayBitmap.UnlockBits(dstBitmapData);
-                    bmp.UnlockBits(srcBitmapData);
+                    Bitmap grayBitmap = Rectifty.RectifyArithm.DIB2Gray(bmp);
                     bmp.Dispose();
                     bmp = grayBitmap;
                 }
