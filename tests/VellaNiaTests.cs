@@ -139,7 +139,8 @@ namespace Tests
                     Assert.Equal(30000, cam.Exposure);
 
                     string file = Path.Combine(Path.GetTempPath(), "vellania-test.xml");
-                    p = new CameraParameter { PixelFormat = 2, ROI = new Rectangle(8, 8, 96, 64), Exposure = 15000, Gain = 7, Gamma = 60, Brightness = 3, BalanceB = 30, BalanceR = 40, TriggerDelay = 0 };
+                    // at the default values (gamma 50, gain 10, balance 99/99) too
+                    p = new CameraParameter { PixelFormat = 2, ROI = new Rectangle(8, 8, 96, 64), Exposure = 25000, Gain = 10, Gamma = 50, Brightness = 0, BalanceB = 99, BalanceR = 99, TriggerDelay = 0 };
                     Assert.True(cam.LoadParameter(p));
                     cam.SaveConfigFile(file);
                     cam.LoadParameter(new CameraParameter { PixelFormat = 0, ROI = new Rectangle(0, 0, 320, 240), Exposure = 1000 });
@@ -154,6 +155,24 @@ namespace Tests
                     q.fromString(p.toString());
                     Assert.Equal(p, q);
                     Assert.False(cam.LoadConfigFile(file + ".missing"));
+                });
+        }
+
+        [Fact]
+        public void ConfigDialogViewFollowsAnRoiChange()
+        {
+            using (Bitmap pic = Pattern())
+                WithCamera(pic, "vellania-pattern", cam =>
+                {
+                    Assert.True(cam.SetROI(new Rectangle(0, 0, 160, 120)));
+                    using (frmConfig dialog = new frmConfig(cam))
+                    {
+                        dialog.Show();
+                        System.Windows.Forms.ComboBox cbZoomRatio = FormDriver.Get<System.Windows.Forms.ComboBox>(dialog, "cbZoomRatio");
+                        cbZoomRatio.SelectedIndex = 4;    // 0.5
+                        FormDriver.Click(dialog, "btnMaxROI_Click");
+                        Assert.Equal(new Size(160, 120), FormDriver.Get<System.Windows.Forms.PictureBox>(dialog, "pbView").Size);
+                    }
                 });
         }
 

@@ -389,23 +389,18 @@ namespace VellaNia
     {
 
         [XmlElement]
-        [DefaultValue(0)]
         public int TriggerDelay        { get;  set; }
         
         [XmlElement]
-        [DefaultValue(50)]
         public int Gamma               { get; set; }
 
         [XmlElement]
-        [DefaultValue(25000)]  //25ms
         public int Exposure        { get; set; }
 
         [XmlElement]
-        [DefaultValue(10)]
         public int Gain                { get; set; }
 
         [XmlElement]
-        [DefaultValue(0)]
         public int Brightness          { get; set; }
 
         [XmlElement]
@@ -413,15 +408,12 @@ namespace VellaNia
         public System.Drawing.Rectangle ROI  { get; set; }
 
         [XmlElement]
-        [DefaultValue(0)]
         public int PixelFormat         { get; set; }
         
         [XmlElement]
-        [DefaultValue(99)]
         public int BalanceB            { get; set; }
 
         [XmlElement]
-        [DefaultValue(99)]
         public int BalanceR            { get; set; }
 
         public void Save(string filename)

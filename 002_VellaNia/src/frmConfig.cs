@@ -42,6 +42,7 @@ namespace VellaNia
             InitializeComponent();
 
             this.pbView.Paint += new System.Windows.Forms.PaintEventHandler(this.PbView_Paint);
+            this.CameraParameterChangedEventHandler += new EventHandler(this.plCamParam_CameraParameterChangedEventHandler);
 
             _camera = camera;
 

@@ -174,7 +174,8 @@ namespace Rectifty
             {
                 // The lookup table holds one entry per pixel, so a frame of a different size
                 // invalidates it; the table is rebuilt here and reused unchanged for every later
-                // frame of the same size.
+                // frame of the same size. The correction below reads the table under this lock
+                // too, so setRectifyString cannot free it while a frame is corrected.
                 if (m_nMtxLen != pcBmp.Width*pcBmp.Height && m_ipMtx != IntPtr.Zero)
                 {
                     Marshal.FreeHGlobal(m_ipMtx); 
@@ -219,30 +220,30 @@ namespace Rectifty
                     // both the table and its success flag without rebuilding.
                     m_bMtxCreatedOK = RectifyArithm.countRectifyMatrix(strRectityString, m_ipMtx, pcBmp.Width, pcBmp.Height,ref nGridSize,fOffX,fOffY);
                 }
-            }
-            if (m_bMtxCreatedOK)
-            {
-                BitmapData pcOldData = pcBmp.LockBits(new Rectangle(0, 0, pcBmp.Width, pcBmp.Height), ImageLockMode.ReadWrite, pcBmp.PixelFormat);
-                // The source pixels are copied to a separate buffer because the correction writes
-                // into the bitmap's own memory; reading from the copy keeps every output pixel,
-                // including those at the edge, sampled from the unmodified image.
-                IntPtr pcOldImage = Marshal.AllocHGlobal(pcOldData.Stride * pcOldData.Height);
-                memcpy(pcOldImage, pcOldData.Scan0, (uint)(pcOldData.Stride * pcOldData.Height));
-                if (pcBmp.PixelFormat == PixelFormat.Format8bppIndexed)
+                if (m_bMtxCreatedOK)
                 {
-                   RectifyArithm.correctFromMtxGray8(pcOldImage, pcOldData.Scan0, m_ipMtx, pcBmp.Width, pcBmp.Height,bUseCuda);
+                    BitmapData pcOldData = pcBmp.LockBits(new Rectangle(0, 0, pcBmp.Width, pcBmp.Height), ImageLockMode.ReadWrite, pcBmp.PixelFormat);
+                    // The source pixels are copied to a separate buffer because the correction writes
+                    // into the bitmap's own memory; reading from the copy keeps every output pixel,
+                    // including those at the edge, sampled from the unmodified image.
+                    IntPtr pcOldImage = Marshal.AllocHGlobal(pcOldData.Stride * pcOldData.Height);
+                    memcpy(pcOldImage, pcOldData.Scan0, (uint)(pcOldData.Stride * pcOldData.Height));
+                    if (pcBmp.PixelFormat == PixelFormat.Format8bppIndexed)
+                    {
+                       RectifyArithm.correctFromMtxGray8(pcOldImage, pcOldData.Scan0, m_ipMtx, pcBmp.Width, pcBmp.Height,bUseCuda);
+                    }
+                    else
+                    {
+                       RectifyArithm.correctFromMtxDIB(pcOldImage, pcOldData.Scan0, m_ipMtx, pcBmp.Width, pcBmp.Height,bUseCuda);
+                    }
+                    Marshal.FreeHGlobal(pcOldImage);
+                    pcBmp.UnlockBits(pcOldData);
                 }
                 else
                 {
-                   RectifyArithm.correctFromMtxDIB(pcOldImage, pcOldData.Scan0, m_ipMtx, pcBmp.Width, pcBmp.Height,bUseCuda);
+                    LastError="创建畸变影射信息失败.";
+                    return false;
                 }
-                Marshal.FreeHGlobal(pcOldImage);
-                pcBmp.UnlockBits(pcOldData);
-            }
-            else
-            {
-                LastError="创建畸变影射信息失败.";
-                return false;
             }
             return true;
         }
