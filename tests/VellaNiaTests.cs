@@ -3,8 +3,10 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Threading;
+using System.Windows.Forms;
 using VellaNia;
 using Xunit;
+using static Tests.FormDriver;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
@@ -168,10 +170,10 @@ namespace Tests
                     using (frmConfig dialog = new frmConfig(cam))
                     {
                         dialog.Show();
-                        System.Windows.Forms.ComboBox cbZoomRatio = FormDriver.Get<System.Windows.Forms.ComboBox>(dialog, "cbZoomRatio");
+                        ComboBox cbZoomRatio = Get<ComboBox>(dialog, "cbZoomRatio");
                         cbZoomRatio.SelectedIndex = 4;    // 0.5
-                        FormDriver.Click(dialog, "btnMaxROI_Click");
-                        Assert.Equal(new Size(160, 120), FormDriver.Get<System.Windows.Forms.PictureBox>(dialog, "pbView").Size);
+                        Click(dialog, "btnMaxROI_Click");
+                        Assert.Equal(new Size(160, 120), Get<PictureBox>(dialog, "pbView").Size);
                     }
                 });
         }

@@ -5,7 +5,6 @@ using System.Text;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Windows.Forms;
-using System.ComponentModel;
 using System.Xml;
 using System.Xml.Serialization;
 
