@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using VellaNia;
@@ -43,10 +44,35 @@ namespace Tests
         [Fact]
         public void FetchedFrameHoldsThePicturesPixelsAtTheRoi()
         {
+            // threads asking at once for serial numbers not yet registered share one instance each
+            Camera[,] got = new Camera[4, 1000];
+            Exception error = null;
+            using (Barrier barrier = new Barrier(4))
+            {
+                Thread[] threads = Enumerable.Range(0, 4).Select(t => new Thread(() =>
+                {
+                    barrier.SignalAndWait();
+                    try
+                    {
+                        for (int n = 0; n < 1000; n++)
+                            got[t, n] = Camera.GetCamera((1000 + n).ToString());
+                    }
+                    catch (Exception e) { error = e; }
+                })).ToArray();
+                Array.ForEach(threads, thread => thread.Start());
+                Array.ForEach(threads, thread => thread.Join());
+            }
+            Assert.Null(error);
+            for (int n = 0; n < 1000; n++)
+                for (int t = 1; t < 4; t++)
+                    Assert.Same(got[0, n], got[t, n]);
+
             using (Bitmap pic = Pattern())
                 WithCamera(pic, "vellania-pattern", cam =>
                 {
                     Assert.Equal(new Size(320, 240), cam.Resolution);
+                    // the camera already delivers colour, as an earlier program left it
+                    VellaNia.VellaNiaDll.SetROIFormat(0, new Rectangle(0, 0, 320, 240), 1, VellaNia.VellaNiaDll.LORVILOR_IMG_TYPE.LORVILOR_IMG_RGB24);
                     Assert.True(cam.SetImageFormat(PixelFormat.Format24bppRgb));
                     Assert.True(cam.SetROI(new Rectangle(8, 4, 64, 32)));
                     Bitmap bmp = null;
@@ -174,6 +200,22 @@ namespace Tests
                         cbZoomRatio.SelectedIndex = 4;    // 0.5
                         Click(dialog, "btnMaxROI_Click");
                         Assert.Equal(new Size(160, 120), Get<PictureBox>(dialog, "pbView").Size);
+
+                        // once closed, the dialog gets no more frames
+                        dialog.Close();
+                        Assert.True(cam.StartVideoCapture());
+                        Thread.Sleep(200);
+                        Assert.True(cam.StopVideoCapture());
+                        Assert.Null(Get<Bitmap>(dialog, "m_pcBmp"));
+                    }
+
+                    // the ROI picker: a drag up and left past the picture's corner ends at the corner
+                    using (Bitmap full = new Bitmap(320, 240))
+                    using (frmIntercept picker = new frmIntercept(full, Rectangle.Empty))
+                    {
+                        Mouse(picker, "pbImage_MouseDown", 100, 80);
+                        Mouse(picker, "pbImage_MouseMove", -20, -30);
+                        Assert.Equal(new Rectangle(0, 0, 100, 80), picker.InterceptArea);
                     }
                 });
         }

@@ -54,8 +54,9 @@ namespace VellaNia
             {
                 // A serial number not yet in the dictionary makes the indexer throw, and the catch
                 // below creates and registers the instance. A null serial number also throws here,
-                // and the Add below then throws again, out of this method.
-                cam = _dctCameras[camKey];
+                // and the lookup below then throws again, out of this method. The dictionary is
+                // read under the lock too, so a read never meets another thread's Add.
+                lock (_lck) cam = _dctCameras[camKey];
             }
             catch (Exception e)
             {
@@ -63,9 +64,13 @@ namespace VellaNia
                 lock (_lck)
                 {
                     // Every serial number ends up with one shared instance, so all callers with
-                    // the same number drive the same device object.
-                    cam = GetNewCamera(sn);
-                    _dctCameras.Add(camKey, cam);
+                    // the same number drive the same device object; a thread that missed the
+                    // number while another registered it takes that instance.
+                    if (!_dctCameras.TryGetValue(camKey, out cam))
+                    {
+                        cam = GetNewCamera(sn);
+                        _dctCameras.Add(camKey, cam);
+                    }
                 }
             }
 

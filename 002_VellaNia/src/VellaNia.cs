@@ -233,11 +233,12 @@ namespace VellaNia
                 int nBin;
                 VellaNiaDll.LORVILOR_IMG_TYPE trueFormat;
                 VellaNiaDll.GetROIFormat(_id, out nBin, out trueFormat);
-                // If the camera already delivers the requested type, nothing is written, so
-                // calling this repeatedly stays cheap and is allowed even for an unchanged format.
-                if (trueFormat == VellaNiaDll.LORVILOR_IMG_TYPE.LORVILOR_IMG_RGB24 && format == PixelFormat.Format24bppRgb) return true;
-                if (trueFormat == VellaNiaDll.LORVILOR_IMG_TYPE.LORVILOR_IMG_Y8 && format == PixelFormat.Format8bppIndexed) return true;
-                if (trueFormat == VellaNiaDll.LORVILOR_IMG_TYPE.LORVILOR_IMG_RAW16 && format == PixelFormat.Format16bppGrayScale) return true;
+                // If the camera already delivers the requested type, nothing is written to it, so
+                // calling this repeatedly stays cheap and is allowed even for an unchanged format;
+                // the bitmaps still take that format.
+                if (trueFormat == VellaNiaDll.LORVILOR_IMG_TYPE.LORVILOR_IMG_RGB24 && format == PixelFormat.Format24bppRgb) { _pixelFormat = format; return true; }
+                if (trueFormat == VellaNiaDll.LORVILOR_IMG_TYPE.LORVILOR_IMG_Y8 && format == PixelFormat.Format8bppIndexed) { _pixelFormat = format; return true; }
+                if (trueFormat == VellaNiaDll.LORVILOR_IMG_TYPE.LORVILOR_IMG_RAW16 && format == PixelFormat.Format16bppGrayScale) { _pixelFormat = format; return true; }
 
                 switch (format)
                 {
@@ -563,13 +564,24 @@ namespace VellaNia
             }
             catch (Exception ex)
             {
-
+                // A failing fetch or frame handler ends the capture as StopVideoCapture does, so
+                // single shots and ROI or format changes are allowed again.
+                if (_isContinuesShot)
+                {
+                    _isContinuesShot = false;
+                    IsGrabbingImage = false;
+                    try { VellaNiaDll.StopVideoCapture(_id); } catch (Exception) { }
+                }
             }
-
-            if (pcBmp != null)
+            finally
             {
-                pcBmp.Dispose();
-                pcBmp = null;
+                // The abort of StopVideoCapture is rethrown past the catches, so the bitmap is
+                // released here.
+                if (pcBmp != null)
+                {
+                    pcBmp.Dispose();
+                    pcBmp = null;
+                }
             }
         }
 

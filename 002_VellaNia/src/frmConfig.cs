@@ -228,8 +228,8 @@ namespace VellaNia
         }
 
         /// <summary>
-        /// Capture and the timer are stopped so no repaint or frame handling runs against a closed
-        /// form.
+        /// Capture and the timer are stopped and the frame handler detached, so no repaint or frame
+        /// handling runs against a closed form and the camera does not keep it alive.
         /// </summary>
         protected override void OnClosed(EventArgs e)
         {
@@ -240,6 +240,7 @@ namespace VellaNia
                 btnStartStop.Text = "打开连续取图";
             }
             timerRefresh.Stop();
+            _camera.ImageReadyEventHandler -= _camera_ImageReadyEventHandler;
         }
 
         private void btnStartStop_Click(object sender, EventArgs e)
@@ -313,7 +314,11 @@ namespace VellaNia
             {
             if (m_pcBmp != null)
             {
-                if (m_pcBmp.PixelFormat == PixelFormat.Format16bppGrayScale)
+                // The format is read under the lock, since a frame may replace and dispose the
+                // bitmap meanwhile.
+                PixelFormat format;
+                lock (_lckBmp) format = m_pcBmp.PixelFormat;
+                if (format == PixelFormat.Format16bppGrayScale)
                 {
                     // The frame is cloned under the lock and converted outside it, so capture
                     // keeps running while the save dialog is open.
@@ -322,12 +327,13 @@ namespace VellaNia
                     {
                         cBmp = m_pcBmp.Clone() as Bitmap;
                     }
+                    using (cBmp)
                     using (SaveFileDialog sfd = new SaveFileDialog())
                     {
                         sfd.Filter = "*.bmp|*.bmp";
                         if (sfd.ShowDialog() == DialogResult.OK)
+                        using (Bitmap _Bmp = new Bitmap(cBmp.Width, cBmp.Height, PixelFormat.Format8bppIndexed))
                         {
-                            Bitmap _Bmp = new Bitmap(cBmp.Width, cBmp.Height, PixelFormat.Format8bppIndexed);
                             ColorPalette pal = _Bmp.Palette;
                             for (int i = 0; i < pal.Entries.Length; i++)
                             {
@@ -350,9 +356,6 @@ namespace VellaNia
                             cBmp.UnlockBits(bmpData);
                             
                             _Bmp.Save(sfd.FileName, ImageFormat.Bmp);
-                            _Bmp.Dispose();
-                            cBmp.Dispose();
-                            cBmp = null;
                         }
                     }
                 }
@@ -363,14 +366,13 @@ namespace VellaNia
                     {
                         cBmp = m_pcBmp.Clone() as Bitmap;
                     }
+                    using (cBmp)
                     using (SaveFileDialog sfd = new SaveFileDialog())
                     {
                         sfd.Filter = "*.bmp|*.bmp";
                         if (sfd.ShowDialog() == DialogResult.OK)
                         {
                             cBmp.Save(sfd.FileName, ImageFormat.Bmp);
-                            cBmp.Dispose();
-                            cBmp = null;
                         }
                     }
                 }
@@ -713,18 +715,24 @@ namespace VellaNia
                     return;
                 }
 
+                using (bmpMax)
                 using (frmIntercept frmIntercept = new frmIntercept(bmpMax, rect))
                 {
-                    // An empty rectangle counts as no selection.
+                    // An empty rectangle counts as no selection, and an area the camera refuses
+                    // leaves the boxes as they were.
                     if (frmIntercept.ShowDialog() == DialogResult.OK
                         && frmIntercept.InterceptArea != Rectangle.Empty)
                     {
                         rect = frmIntercept.InterceptArea;
+                        if (!this.Camera.SetROI(rect))
+                        {
+                            MessageBox.Show(this.Camera.LastError);
+                            return;
+                        }
                         tbROIX.Text = rect.X.ToString();
                         tbROIY.Text = rect.Y.ToString();
                         tbROIWidth.Text = rect.Width.ToString();
                         tbROIHeight.Text = rect.Height.ToString();
-                        this.Camera.SetROI(rect);
                         OnCameraParameterChanged();
                     }
                 }

@@ -114,10 +114,13 @@ namespace VellaNia
 
                 if (this._roi.X < 0)
                 {
+                    // Past the left or top edge the far side stays at the press point.
+                    this._roi.Width += this._roi.X;
                     this._roi.X = 0;
                 }
                 if (this._roi.Y < 0)
                 {
+                    this._roi.Height += this._roi.Y;
                     this._roi.Y = 0;
                 }
                 // While the button is held the mouse can leave the picture box, so the region is
