@@ -2,9 +2,11 @@ using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Globalization;
+using System.Windows.Forms;
 using Rectifty;
 using Rectifty.Definer;
 using Xunit;
+using static Tests.FormDriver;
 
 namespace Tests
 {
@@ -22,13 +24,13 @@ namespace Tests
             return new PointF((float)(sx / n), (float)(sy / n));
         }
 
-        static Bitmap DotPicture()
+        static Bitmap DotPicture(int nWidth = 320, int nHeight = 240, int x = 298, int y = 218)
         {
-            Bitmap bmp = new Bitmap(320, 240, PixelFormat.Format24bppRgb);
+            Bitmap bmp = new Bitmap(nWidth, nHeight, PixelFormat.Format24bppRgb);
             using (Graphics g = Graphics.FromImage(bmp))
             {
                 g.Clear(Color.Black);
-                g.FillRectangle(Brushes.White, 298, 218, 5, 5);
+                g.FillRectangle(Brushes.White, x, y, 5, 5);
             }
             return bmp;
         }
@@ -101,6 +103,22 @@ namespace Tests
                 Assert.StartsWith("<GridSize>8</GridSize><CenOff>0,0</CenOff><K1>", s);
                 double found = double.Parse(s.Substring(s.IndexOf("<K1>") + 4).Replace("</K1>", ""), CultureInfo.InvariantCulture);
                 Assert.InRange(found, k * 0.95, k * 1.05);
+
+                // confirmed in the dialog, it replaces the calibration a camera already corrects with
+                Rectify pcRectify = Rectify.getInstance(45);
+                pcRectify.setRectifyString("<GridSize>8</GridSize><CenOff>0,0</CenOff><K1>0</K1>");
+                using (Bitmap first = new Bitmap(800, 600, PixelFormat.Format24bppRgb))
+                    Assert.True(pcRectify.doRectify(first));
+                WithDialogs(() => pcRectify.showConfigWindow(taken), DialogResult.OK, f => { ((frmRectiry)f).Compute(); f.DialogResult = DialogResult.OK; });
+                using (Bitmap ideal = DotPicture(800, 600, 698, 498))
+                using (Bitmap dot = Lens.Distort(ideal, k))
+                {
+                    Assert.True(pcRectify.doRectify(dot));
+                    PointF after = Centroid(dot);
+                    Assert.InRange(after.X, 699, 701);
+                    Assert.InRange(after.Y, 499, 501);
+                }
+                pcRectify.setRectifyString("");
             }
         }
     }

@@ -69,19 +69,16 @@ namespace Rectifty
                 if (pcDialog.ShowDialog() == DialogResult.OK)
                 {
                     // The calibration result is both persisted for this camera and cached in the
-                    // instance; the existing lookup table is not released, so a frame with the
-                    // same size keeps the old table.
-                    StaticDefine.setRectifyString(pcDialog.RectifyString, m_nID);
-                    m_strRectifyString = pcDialog.RectifyString;
+                    // instance, and the lookup table is released so the next frame uses it.
+                    setRectifyString(pcDialog.RectifyString);
                 }
             }
             pcDIB.Dispose();
         }
         public void cleanRecifyString()
         {
-            // Only the persisted value is cleared; the cached string and lookup table in this
-            // instance stay as they were.
-            StaticDefine.setRectifyString("",m_nID);
+            // The persisted value, the cached string and the lookup table are all cleared.
+            setRectifyString("");
         }
         private string getAndRemoveBody(ref string str,string strHeadTag,string strTailTag)
         {
@@ -114,17 +111,15 @@ namespace Rectifty
             m_strRectifyString = str;
             StaticDefine.setRectifyString(str, m_nID);
             m_bRectifyStringGot = true;
-            // An empty string releases the lookup table so no stale correction remains in memory.
-            if (m_strRectifyString.Length == 0)
+            // A new string releases the lookup table, so no stale correction remains in memory
+            // and the next frame builds the table from the new string.
+            lock (m_pcLocker)
             {
-                lock (m_pcLocker)
+                if (m_ipMtx != IntPtr.Zero)
                 {
-                    if (m_ipMtx != IntPtr.Zero)
-                    {
-                        Marshal.FreeHGlobal(m_ipMtx);
-                        m_ipMtx = IntPtr.Zero;
-                        m_nMtxLen = 0;
-                    }
+                    Marshal.FreeHGlobal(m_ipMtx);
+                    m_ipMtx = IntPtr.Zero;
+                    m_nMtxLen = 0;
                 }
             }
         }
