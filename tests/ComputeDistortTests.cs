@@ -41,7 +41,10 @@ namespace Tests
             using (Bitmap board = Grid())
             using (Bitmap bent = Lens.Distort(board, 4e-7))
                 GarvaNexTests.Picture(bent, "distort-bent");
+            // each fetch waits longer than a second for its trigger
+            VellaNia.Camera.GetCamera("0").TriggerDelay = 1500;
             using (LORVILORComputeDistort.MainApp app = new LORVILORComputeDistort.MainApp())
+            try
             {
                 app.Show();
                 Assert.Equal(new[] { "相机未启动." }, Compute(app));
@@ -50,7 +53,9 @@ namespace Tests
                 PictureBox pbView = Get<PictureBox>(app, "pbView");
                 Assert.True(PumpUntil(() => pbView.Image != null));
                 List<string> texts = Compute(app);
+                System.Threading.Thread runner = Get<System.Threading.Thread>(app, "m_pcRunner");
                 Click(app, "tsbRun_Click");
+                Assert.False(runner.IsAlive);    // the stop waited for the runner in its fetch
                 Assert.True(PumpUntil(() => Get<bool>(app, "m_bRunnerStopped")));
                 Assert.False(VellaNia.Camera.GetCamera("0").IsOpen);
 
@@ -59,6 +64,7 @@ namespace Tests
                 Assert.InRange(n, 5, 12);
                 Assert.True(Get<PointF[]>(app, "m_PixPoses").Length >= 25);
             }
+            finally { VellaNia.Camera.GetCamera("0").TriggerDelay = 0; }
         }
 
         [Fact]

@@ -82,7 +82,9 @@ namespace Tests
                 Assert.Equal(new[] { "请先停止运行后再关闭." }, texts);
                 Assert.True(app.Visible);
 
+                System.Threading.Thread runner = Get<System.Threading.Thread>(app, "m_pcRunner");
                 Click(app, "tsbRun_Click");
+                Assert.False(runner.IsAlive);    // the stop waited for the runner
                 Assert.True(PumpUntil(() => Get<bool>(app, "m_bRunnerStopped")));
                 Assert.False(VellaNia.Camera.GetCamera("0").IsOpen);
                 Assert.Equal("开始运行", Get<ToolStripButton>(app, "tsbRun").Text);

@@ -53,10 +53,13 @@ namespace GarvaNex
                 GlobalVal.StopTaskClicked = true;
                 if (m_pcRunner != null)
                 {
-                    // The flag is raised, then the UI thread waits a fixed second before releasing
-                    // the reference.
+                    // The flag is raised, then the UI thread waits until the runner has released
+                    // the camera, serving its Invoke meanwhile, before releasing the reference.
                     m_bStopRunner = true;
-                    Thread.Sleep(1000);
+                    while (m_pcRunner != null && !m_pcRunner.Join(10))
+                    {
+                        Application.DoEvents();
+                    }
                     m_pcRunner = null;
                 }
                 tsbRun.Text = "开始运行";

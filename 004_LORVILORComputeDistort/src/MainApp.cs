@@ -71,9 +71,12 @@ namespace LORVILORComputeDistort
                 if (m_pcRunner != null)
                 {
                     m_bStopRunner = true;
-                    // Gives the runner one second to see m_bStopRunner and stop the camera before
-                    // the reference is dropped.
-                    System.Threading.Thread.Sleep(1000);
+                    // Waits until the runner has seen m_bStopRunner and released the camera, even
+                    // in a slow fetch, serving its Invoke meanwhile; the reference is dropped after.
+                    while (m_pcRunner != null && !m_pcRunner.Join(10))
+                    {
+                        Application.DoEvents();
+                    }
                     m_pcRunner = null;
                 }
 
@@ -257,6 +260,7 @@ namespace LORVILORComputeDistort
 
                 grayBitmap.UnlockBits(dstBitmapData);
                 bmp.UnlockBits(srcBitmapData);
+                bmp.Dispose();
                 bmp = grayBitmap;
             }
 
