@@ -350,7 +350,7 @@ namespace ZentaLin
 		{
 			if (getLine2DIntersection(LineStart2F1, LineEnd2F1, LineStart2F2, LineEnd2F2, Result2F)) 
 			{
-				double fErr = double.Epsilon;
+				double fErr = 1e-6;
 							//parama1
 				if (LineStart2F1[0] < LineEnd2F1[0]) {
 					if (Result2F[0] < LineStart2F1[0] - fErr || Result2F[0] > LineEnd2F1[0] + fErr) {
@@ -409,7 +409,7 @@ namespace ZentaLin
 		{
 			if (getLine2DIntersection(LineStart2F1, LineEnd2F1, LineStart2F2, LineEnd2F2, Result2F)) 
 			{
-				double fErr = double.Epsilon;
+				double fErr = 1e-6;
 							//parama1
 				if (LineStart2F2[0] < LineEnd2F2[0]) {
 					if (Result2F[0] < LineStart2F2[0] - fErr || Result2F[0] > LineEnd2F2[0] + fErr) {
@@ -443,7 +443,7 @@ namespace ZentaLin
 		{
 			if (getLine2DIntersection(LineStart2F1, LineEnd2F1, LineStart2F2, LineEnd2F2, Result2F)) 
 			{
-				double fErr = double.Epsilon;
+				double fErr = 1e-6;
 				
 				//线段
 				//parama1
@@ -503,7 +503,7 @@ namespace ZentaLin
 		{
 			if (getLine2DIntersection(LineStart2F1, LineEnd2F1, LineStart2F2, LineEnd2F2, Result2F)) 
 			{
-				double fErr = double.Epsilon;
+				double fErr = 1e-6;
 
 				//射线
 				//parama1
@@ -575,7 +575,8 @@ namespace ZentaLin
 				//线段1-线段2在原点xy的夹角
 				Theta += Angle2D(x1,y1, x2,y2);
 			}
-			if (Math.Abs(Theta) > Math.PI*2.0-0.01)
+			//Angle2D gives degrees, the threshold is in radians
+			if (Math.Abs(Theta) * Math.PI / 180.0 > Math.PI*2.0-0.01)
 				return true;
 			return false;
 		}
