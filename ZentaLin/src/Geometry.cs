@@ -1,5 +1,4 @@
 using System;
-using ZentaLin;
 
 namespace ZentaLin
 {
@@ -146,11 +145,11 @@ namespace ZentaLin
 			{
 				if (X >= 0.0f)
 				{
-					AngleH = 1.5707963267948966;
+					AngleH = Math.PI / 2.0;
 				}
 				else
 				{
-					AngleH = 4.71238898038469;
+					AngleH = Math.PI * 1.5;
 				}
 			}
 			else
@@ -334,8 +333,8 @@ namespace ZentaLin
 			
 			if (Math.Abs(K1 - K2) > double.Epsilon)
 			{
-				Result2F[0] = (double)(B2 - B1) / (double)(K1 - K2);
-				Result2F[1] = (double)(K1) * Result2F[0] + (double)(B1);
+				Result2F[0] = (B2 - B1) / (K1 - K2);
+				Result2F[1] = K1 * Result2F[0] + B1;
 			}
 			else
 			{
@@ -599,9 +598,9 @@ namespace ZentaLin
 		
 		public static double getDistance(double[] Point2F1, double[] Point2F2)
 		{
-			double x = (double)(Point2F1[0] - Point2F2[0]);
-			double y = (double)(Point2F1[1] - Point2F2[1]);
-			return (double)Math.Sqrt(x*x+y*y);
+			double x = Point2F1[0] - Point2F2[0];
+			double y = Point2F1[1] - Point2F2[1];
+			return Math.Sqrt(x*x+y*y);
 		}
 		
 		/// <summary>
@@ -664,10 +663,10 @@ namespace ZentaLin
 		
 		public static double CrossProduct(double[] Point2F, double[] Point2F1, double[] Point2F2)
 		{
-			double x1 = (double)(Point2F1[0] - Point2F[0]);
-			double y1 = (double)(Point2F1[1] - Point2F[1]);
-			double x2 = (double)(Point2F2[0] - Point2F[0]);
-			double y2 = (double)(Point2F2[1] - Point2F[1]);
+			double x1 = Point2F1[0] - Point2F[0];
+			double y1 = Point2F1[1] - Point2F[1];
+			double x2 = Point2F2[0] - Point2F[0];
+			double y2 = Point2F2[1] - Point2F[1];
 			return x1*y2-x2*y1;
 		}
 		
@@ -747,8 +746,8 @@ namespace ZentaLin
 				sumy+=Point2F2f[i*2+1];
 			}
 			
-			double avex = sumx/(double)n;
-			double avey = sumy/(double)n;
+			double avex = sumx/n;
+			double avey = sumy/n;
 			
 			double sumsqarx = 0;
 			double sumsqary = 0;
