@@ -184,13 +184,13 @@ namespace Rectifty
                     // countRectifyMatrix before use.
                     m_ipMtx = Marshal.AllocHGlobal(m_nMtxLen * 2 * sizeof(float));
                     //Marshal.AllocHGlobal 不初始化返回的内存块
-                    string strRectityString = m_strRectifyString;
+                    string strRectifyString = m_strRectifyString;
 
 
                     //纠正网格
-                    string strGridSize = getAndRemoveBody(ref strRectityString, "<GridSize>", "</GridSize>");
+                    string strGridSize = getAndRemoveBody(ref strRectifyString, "<GridSize>", "</GridSize>");
                     //光心偏移
-                    string strCenOff = getAndRemoveBody(ref strRectityString, "<CenOff>", "</CenOff>");
+                    string strCenOff = getAndRemoveBody(ref strRectifyString, "<CenOff>", "</CenOff>");
 
                     int nGridSize = 0;
                     float fOffX = 0;
@@ -213,7 +213,7 @@ namespace Rectifty
                     }
                     // The result is kept in a field so later calls with the same image size reuse
                     // both the table and its success flag without rebuilding.
-                    m_bMtxCreatedOK = RectifyArithm.countRectifyMatrix(strRectityString, m_ipMtx, pcBmp.Width, pcBmp.Height,ref nGridSize,fOffX,fOffY);
+                    m_bMtxCreatedOK = RectifyArithm.countRectifyMatrix(strRectifyString, m_ipMtx, pcBmp.Width, pcBmp.Height,ref nGridSize,fOffX,fOffY);
                 }
                 if (m_bMtxCreatedOK)
                 {
