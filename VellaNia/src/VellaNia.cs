@@ -722,14 +722,10 @@ namespace VellaNia
 
                     if (m_bMultiCameraInOneUSBCard == true)
                     {
-                        bool flag = false;
-                        try
+                        // When several cameras share one USB card, exposure and polling are
+                        // serialized across all instances through the static lock.
+                        lock (s_pcFetchLocker) //同一张采集卡连接多个相机，取图需要加锁
                         {
-                            // When several cameras share one USB card, exposure and polling are
-                            // serialized across all instances through the static lock; the flag
-                            // makes sure Exit runs only if Enter succeeded.
-                            Monitor.Enter(s_pcFetchLocker, ref flag); //同一张采集卡连接多个相机，取图需要加锁
-
                             VellaNiaDll.StartExposure(_id);
 
                             // Status is polled every 10 ms, nTimeOutMS/10+1 times; e.g. 1000 ms
@@ -749,13 +745,6 @@ namespace VellaNia
                                 LastError = ("相机取图超时！");
                                 IsGrabbingImage = false;
                                 return false;
-                            }
-                        }
-                        finally
-                        {
-                            if (flag)
-                            {
-                                Monitor.Exit(s_pcFetchLocker);
                             }
                         }
                     }

@@ -47,8 +47,6 @@ namespace VellaNia
               }
             }
 
-            string camKey = sn;
-
             Camera cam = null;
             try
             {
@@ -56,7 +54,7 @@ namespace VellaNia
                 // below creates and registers the instance. A null serial number also throws here,
                 // and the lookup below then throws again, out of this method. The dictionary is
                 // read under the lock too, so a read never meets another thread's Add.
-                lock (_lck) cam = _dctCameras[camKey];
+                lock (_lck) cam = _dctCameras[sn];
             }
             catch (Exception e)
             {
@@ -66,10 +64,10 @@ namespace VellaNia
                     // Every serial number ends up with one shared instance, so all callers with
                     // the same number drive the same device object; a thread that missed the
                     // number while another registered it takes that instance.
-                    if (!_dctCameras.TryGetValue(camKey, out cam))
+                    if (!_dctCameras.TryGetValue(sn, out cam))
                     {
                         cam = GetNewCamera(sn);
-                        _dctCameras.Add(camKey, cam);
+                        _dctCameras.Add(sn, cam);
                     }
                 }
             }
@@ -103,10 +101,9 @@ namespace VellaNia
         /// </summary>
         private static Camera GetNewCamera(string sn)
         {
-            Camera cam = null;
             // The serial number is assigned after construction as well, so it holds even if the
             // constructor does not set it.
-            cam = new VellaNia(sn);
+            Camera cam = new VellaNia(sn);
             cam.SerialNumber = sn;
             return cam;
         }

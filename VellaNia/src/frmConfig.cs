@@ -791,7 +791,7 @@ namespace VellaNia
             this._camera.ImageReadyEventHandler -= this._camera_ImageReadyEventHandler;
             
             lock(this._lckBmp){
-                Rectifty.Rectify.getInstance(int.Parse(this._camera.SerialNumber)).showConfigWindow((Bitmap)this.m_pcBmp);
+                Rectifty.Rectify.getInstance(int.Parse(this._camera.SerialNumber)).showConfigWindow(this.m_pcBmp);
             }
             
             if (Rectifty.Rectify.getInstance(int.Parse(this._camera.SerialNumber)).HaveRectifyString)

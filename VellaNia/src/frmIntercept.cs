@@ -73,8 +73,8 @@ namespace VellaNia
             if (this._roi != Rectangle.Empty)
             {
                 // Scales the image-pixel region back to displayed pixels.
-                e.Graphics.DrawRectangle(Pens.Red, (float)(this._roi.X * this._ratio) , (float)(this._roi.Y * this._ratio), 
-                       (float)(this._roi.Width * this._ratio), (float)(this._roi.Height * this._ratio));
+                e.Graphics.DrawRectangle(Pens.Red, this._roi.X * this._ratio, this._roi.Y * this._ratio,
+                       this._roi.Width * this._ratio, this._roi.Height * this._ratio);
             }
         }
 
