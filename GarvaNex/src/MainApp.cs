@@ -290,22 +290,15 @@ namespace GarvaNex
             #region 画ROI区域
             if (m_lstROIs.Count > 0)
             {
-                bool lockTaken = false;
-                try
+                // Every access to m_lstROIs takes this lock, so edits from the mouse and clear
+                // buttons never interleave with a walk in fillMask.
+                lock (m_pcLockerForROI)
                 {
-                    // Every access to m_lstROIs takes this lock, so edits from the mouse and clear
-                    // buttons never interleave with a walk in fillMask.
-                    Monitor.Enter(m_pcLockerForROI, ref lockTaken);
                     for (int i = 0; i < m_lstROIs.Count; i++)
                     {
                         Rectangle rec = m_lstROIs[i];
                         e.Graphics.DrawRectangle(System.Drawing.Pens.Green, rec);
                     }
-                }
-                finally
-                {
-                    if (lockTaken)
-                        Monitor.Exit(m_pcLockerForROI);
                 }
             }
             #endregion
@@ -319,8 +312,8 @@ namespace GarvaNex
             #region 测量值与设计值的对比
             // pbView stretches the image, so image pixels are scaled by these ratios into control
             // coordinates.
-            float fRatiow = (float)(pbView.Width) / (float)(pbView.Image.Width);
-            float fRatioh = (float)(pbView.Height) / (float)(pbView.Image.Height);
+            float fRatiow = (float)pbView.Width / pbView.Image.Width;
+            float fRatioh = (float)pbView.Height / pbView.Image.Height;
 
             float[] fPhyErr = new float[4];
             float[] fPixErr = new float[4];
@@ -514,11 +507,8 @@ namespace GarvaNex
         }
         private void removeMask(Point pcClickPos)
         {
-            bool lockTaken = false;
-            try
+            lock (m_pcLockerForROI)
             {
-                Monitor.Enter(m_pcLockerForROI, ref lockTaken);
-
                 for (int i = 0; i < m_lstROIs.Count; i++)
                 {
                     Rectangle rect = m_lstROIs[i];
@@ -530,11 +520,6 @@ namespace GarvaNex
                         --i;
                     }
                 }
-            }
-            finally
-            {
-                if (lockTaken)
-                    Monitor.Exit(m_pcLockerForROI);
             }
 
 
@@ -551,16 +536,9 @@ namespace GarvaNex
                 // Stored in pbView client coordinates, not image pixels.
                 Rectangle pcRect = new Rectangle(m_pcClick.X, m_pcClick.Y, x, y);
 
-                bool lockTaken = false;
-                try
+                lock (m_pcLockerForROI)
                 {
-                    Monitor.Enter(m_pcLockerForROI, ref lockTaken);
                     m_lstROIs.Add(pcRect);
-                }
-                finally
-                {
-                    if (lockTaken)
-                        Monitor.Exit(m_pcLockerForROI);
                 }
             }
 
@@ -581,10 +559,8 @@ namespace GarvaNex
                 return;
             if (m_lstROIs.Count > 0)
             {
-                bool lockTaken = false;
-                try
+                lock (m_pcLockerForROI)
                 {
-                    Monitor.Enter(m_pcLockerForROI, ref lockTaken);
                     // The list lock is held across LockBits so regions cannot change mid-fill.
                     System.Drawing.Imaging.BitmapData bmpData = pcBmp.LockBits(new Rectangle(0, 0, pcBmp.Width, pcBmp.Height),
                                                                                System.Drawing.Imaging.ImageLockMode.ReadWrite, pcBmp.PixelFormat);
@@ -629,11 +605,6 @@ namespace GarvaNex
                     }
                     pcBmp.UnlockBits(bmpData);
                 }
-                finally
-                {
-                    if (lockTaken)
-                        Monitor.Exit(m_pcLockerForROI);
-                }
 
             }
 
@@ -648,16 +619,9 @@ namespace GarvaNex
             // Ask first, since clearing drops every region at once.
             if (MessageBox.Show("确定要清空屏蔽区域吗?", "警告", MessageBoxButtons.OKCancel) == DialogResult.OK)
             {
-                bool lockTaken = false;
-                try
+                lock (m_pcLockerForROI)
                 {
-                    Monitor.Enter(m_pcLockerForROI, ref lockTaken);
                     m_lstROIs.Clear();
-                }
-                finally
-                {
-                    if (lockTaken)
-                        Monitor.Exit(m_pcLockerForROI);
                 }
 
             }
