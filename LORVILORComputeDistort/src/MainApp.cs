@@ -381,24 +381,24 @@ namespace LORVILORComputeDistort
                             double b = 0;
                             ZentaLin.Geometry.fitLine(flds, out a, out b);
 
-                            double nMinDist = int.MaxValue;
-                            double nMaxDist = -int.MaxValue;
+                            double dblMinDist = int.MaxValue;
+                            double dblMaxDist = -int.MaxValue;
                             for (int i = 0; i < points.Count; i++)
                             {
                                 double dist = a * flds[i * 2] + b - flds[i * 2 + 1];
-                                if (dist > nMaxDist)
+                                if (dist > dblMaxDist)
                                 {
-                                    nMaxDist = dist;
+                                    dblMaxDist = dist;
                                 }
-                                if (dist < nMinDist)
+                                if (dist < dblMinDist)
                                 {
-                                    nMinDist = dist;
+                                    dblMinDist = dist;
                                 }
                             }
                             // The line error is the spread of signed residuals, measured along the
                             // fitted axis rather than perpendicular to the line. For example,
                             // residuals of -1.2 and 2.3 give 3.5 pixels.
-                            double lineError = Math.Abs(nMaxDist - nMinDist);
+                            double lineError = Math.Abs(dblMaxDist - dblMinDist);
                             if (lineError > dblMaxErr)
                             {
                                 dblMaxErr = lineError;
