@@ -12,7 +12,7 @@ using SpinnakerNET;
 using SpinnakerNET.GenApi;
 
 /// <summary>The native library's allocation functions (global, as the library's module functions are).</summary>
-internal static unsafe class Module1
+internal static unsafe class NativeHeap
 {
     static readonly Dictionary<IntPtr, object> s_objects = new Dictionary<IntPtr, object>();
 
@@ -41,7 +41,7 @@ internal static unsafe class Module1
     }
 
     /// <summary>Releases a string that the library handed out.</summary>
-    public static void agq(sbyte* p)
+    public static void freeString(sbyte* p)
     {
         free(p);
     }
@@ -50,7 +50,7 @@ internal static unsafe class Module1
 namespace Spinnaker
 {
     // The native handle types the managed layer points at. The memory behind a pointer only stands
-    // for the native object that Module1 keeps for it.
+    // for the native object that NativeHeap keeps for it.
     public struct SystemPtr { private int unused; }
     public struct InterfacePtr { private int unused; }
     public struct CameraPtr { private int unused; }

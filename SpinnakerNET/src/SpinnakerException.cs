@@ -93,7 +93,7 @@ namespace SpinnakerNET
         internal unsafe void RegisterIn(System.Collections.Generic.List<ManagedEventHandler> handlers)
         {
             if (m_pNativeEvent == null)
-                m_pNativeEvent = Module1.Wrap<InterfaceEventRedirector>(this);
+                m_pNativeEvent = NativeHeap.Wrap<InterfaceEventRedirector>(this);
             handlers.Add(this);
         }
 
@@ -107,7 +107,7 @@ namespace SpinnakerNET
         /// <summary>Releases the native event object; the handler gets no more events.</summary>
         protected unsafe void Cleanup()
         {
-            Module1.free(m_pNativeEvent);
+            NativeHeap.free(m_pNativeEvent);
             m_pNativeEvent = null;
         }
 
@@ -133,7 +133,7 @@ namespace SpinnakerNET
 
         internal unsafe ManagedLoggingEventData(LoggingEventDataPtr* pEvent)
         {
-            NativeLogEvent e = (NativeLogEvent)Module1.Target(pEvent);
+            NativeLogEvent e = (NativeLogEvent)NativeHeap.Target(pEvent);
             Category = e.Category;
             Priority = (int)e.Priority;
             PriorityName = e.Priority.ToString().Replace("LOG_LEVEL_", "");

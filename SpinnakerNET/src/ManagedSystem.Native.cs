@@ -18,7 +18,7 @@ namespace SpinnakerNET
 
         public unsafe ManagedSystem()
         {
-            m_pNativeSystemPtr = Module1.Wrap<SystemPtr>(NativeSystem.Instance);
+            m_pNativeSystemPtr = NativeHeap.Wrap<SystemPtr>(NativeSystem.Instance);
             m_callbackList = new List<ManagedLoggingEventHandler>();
             m_interfaceListLock = new object();
             m_cameraListLock = new object();
@@ -35,7 +35,7 @@ namespace SpinnakerNET
 
         private unsafe NativeSystem native()
         {
-            NativeSystem pSystem = (NativeSystem)Module1.Target(m_pNativeSystemPtr);
+            NativeSystem pSystem = (NativeSystem)NativeHeap.Target(m_pNativeSystemPtr);
             if (pSystem == null)
                 throw new ObjectDisposedException(ToString());
             return pSystem;
@@ -125,14 +125,14 @@ namespace SpinnakerNET
             ManagedLogEventCallback callback = loggingCallback.OnLogEvent;
             Action<NativeLogEvent> redirect = e =>
             {
-                LoggingEventDataPtr* pEvent = Module1.Wrap<LoggingEventDataPtr>(e);
+                LoggingEventDataPtr* pEvent = NativeHeap.Wrap<LoggingEventDataPtr>(e);
                 try { callback(new ManagedLoggingEventData(pEvent)); }
-                finally { Module1.free(pEvent); }
+                finally { NativeHeap.free(pEvent); }
             };
             lock (m_callbackList)
             {
                 m_callbackList.Add(loggingCallback);
-                m_mapLoggingRedirectors[loggingCallback] = (IntPtr)Module1.Wrap<LoggingEventRedirector>(redirect);
+                m_mapLoggingRedirectors[loggingCallback] = (IntPtr)NativeHeap.Wrap<LoggingEventRedirector>(redirect);
             }
             native().Logged += redirect;
         }
@@ -144,8 +144,8 @@ namespace SpinnakerNET
             {
                 foreach (IntPtr pRedirector in m_mapLoggingRedirectors.Values)
                 {
-                    NativeSystem.Instance.Logged -= (Action<NativeLogEvent>)Module1.Target((void*)pRedirector);
-                    Module1.free((void*)pRedirector);
+                    NativeSystem.Instance.Logged -= (Action<NativeLogEvent>)NativeHeap.Target((void*)pRedirector);
+                    NativeHeap.free((void*)pRedirector);
                 }
                 m_mapLoggingRedirectors.Clear();
                 m_callbackList.Clear();
@@ -172,7 +172,7 @@ namespace SpinnakerNET
             if (m_pNativeSystemPtr != null)
             {
                 UnregisterLoggingEventHandler();
-                Module1.free(m_pNativeSystemPtr);
+                NativeHeap.free(m_pNativeSystemPtr);
                 m_pNativeSystemPtr = null;
             }
         }

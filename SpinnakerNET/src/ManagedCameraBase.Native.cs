@@ -14,7 +14,7 @@ namespace SpinnakerNET
         /// <summary>Binds the wrapper to a native camera: its transport-layer device and stream maps.</summary>
         internal unsafe void Attach(NativeCamera pCamera)
         {
-            m_pNativeCameraBase = Module1.Wrap<Spinnaker.CameraBase>(pCamera);
+            m_pNativeCameraBase = NativeHeap.Wrap<Spinnaker.CameraBase>(pCamera);
             m_pGenTLNodeMap = new GenApi.NodeMap(pCamera.TLDevice);
             m_pStreamNodeMap = new GenApi.NodeMap(pCamera.TLStream);
             m_genTLDeviceInfo = new ManagedTransportLayerDevice(m_pGenTLNodeMap);
@@ -23,7 +23,7 @@ namespace SpinnakerNET
 
         internal unsafe NativeCamera Native
         {
-            get { return (NativeCamera)Module1.Target(GetNativeCameraPtrBase()); }
+            get { return (NativeCamera)NativeHeap.Target(GetNativeCameraPtrBase()); }
         }
 
         public virtual INodeMap InitBase()

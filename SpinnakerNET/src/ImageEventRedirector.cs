@@ -15,6 +15,6 @@ namespace SpinnakerNET
     [StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Size = 48)]
     unsafe struct ImageEventRedirector
     {
-        private Int64 bvv;
+        private Int64 _data;
     }
 }

@@ -61,7 +61,7 @@ namespace msclr.interop
         {
             unsafe
             {
-                Module1.agq(_ptr);
+                NativeHeap.freeString(_ptr);
             }
         }
 
@@ -81,9 +81,8 @@ namespace msclr.interop
         /// </summary>
         public unsafe UnmanagedStringMarshaler(char** _to_object, String _from_object)
         {
-            IntPtr temp_ptr = Marshal.StringToHGlobalUni(_from_object);
-            _ip = temp_ptr;
-            *_to_object = (char*)(void*)_ip;
+            _ip = Marshal.StringToHGlobalUni(_from_object);
+            *_to_object = (char*)_ip;
         }
 
         private void ReleaseString()
@@ -107,7 +106,7 @@ namespace msclr.interop
     }
 }
 
-namespace b
+namespace CrtImplementationDetails
 {
     /// <summary>objects held alive for the DomainUnload event</summary>
     internal class ModuleUninitializer : Stack

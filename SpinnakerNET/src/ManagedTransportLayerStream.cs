@@ -120,8 +120,8 @@ namespace SpinnakerNET
 				// Enumeration nodes are wrapped with GenApi.Enumeration, not Integer. A read must
 				// go through the enumeration entries, not through a raw number.
 				node = pNodeMapTLDevice.GetNode<GenApi.Node>("StreamType");
-				IntPtr handle2 = node.Handle;
-				this.StreamType = new GenApi.Enumeration(pNodeMapTLDevice, handle2);
+				IntPtr handle = node.Handle;
+				this.StreamType = new GenApi.Enumeration(pNodeMapTLDevice, handle);
 			}
 			catch (Exception)
 			{
@@ -130,8 +130,8 @@ namespace SpinnakerNET
 			try
 			{
 				node = pNodeMapTLDevice.GetNode<GenApi.Node>("StreamMode");
-				IntPtr handle3 = node.Handle;
-				this.StreamMode = new GenApi.Enumeration(pNodeMapTLDevice, handle3);
+				IntPtr handle = node.Handle;
+				this.StreamMode = new GenApi.Enumeration(pNodeMapTLDevice, handle);
 			}
 			catch (Exception)
 			{
@@ -143,8 +143,8 @@ namespace SpinnakerNET
 				// misspelling is not reported: it just leaves the property null, the same as a
 				// device that lacks the node.
 				node = pNodeMapTLDevice.GetNode<GenApi.Node>("StreamBufferCountManual");
-				IntPtr handle4 = node.Handle;
-				this.StreamBufferCountManual = new GenApi.Integer(pNodeMapTLDevice, handle4);
+				IntPtr handle = node.Handle;
+				this.StreamBufferCountManual = new GenApi.Integer(pNodeMapTLDevice, handle);
 			}
 			catch (Exception)
 			{
@@ -153,8 +153,8 @@ namespace SpinnakerNET
 			try
 			{
 				node = pNodeMapTLDevice.GetNode<GenApi.Node>("StreamBufferCountResult");
-				IntPtr handle5 = node.Handle;
-				this.StreamBufferCountResult = new GenApi.Integer(pNodeMapTLDevice, handle5);
+				IntPtr handle = node.Handle;
+				this.StreamBufferCountResult = new GenApi.Integer(pNodeMapTLDevice, handle);
 			}
 			catch (Exception)
 			{
@@ -163,8 +163,8 @@ namespace SpinnakerNET
 			try
 			{
 				node = pNodeMapTLDevice.GetNode<GenApi.Node>("StreamBufferCountMax");
-				IntPtr handle6 = node.Handle;
-				this.StreamBufferCountMax = new GenApi.Integer(pNodeMapTLDevice, handle6);
+				IntPtr handle = node.Handle;
+				this.StreamBufferCountMax = new GenApi.Integer(pNodeMapTLDevice, handle);
 			}
 			catch (Exception)
 			{
@@ -173,8 +173,8 @@ namespace SpinnakerNET
 			try
 			{
 				node = pNodeMapTLDevice.GetNode<GenApi.Node>("StreamBufferCountMode");
-				IntPtr handle7 = node.Handle;
-				this.StreamBufferCountMode = new GenApi.Enumeration(pNodeMapTLDevice, handle7);
+				IntPtr handle = node.Handle;
+				this.StreamBufferCountMode = new GenApi.Enumeration(pNodeMapTLDevice, handle);
 			}
 			catch (Exception)
 			{
@@ -183,8 +183,8 @@ namespace SpinnakerNET
 			try
 			{
 				node = pNodeMapTLDevice.GetNode<GenApi.Node>("StreamBufferHandlingMode");
-				IntPtr handle8 = node.Handle;
-				this.StreamBufferHandlingMode = new GenApi.Enumeration(pNodeMapTLDevice, handle8);
+				IntPtr handle = node.Handle;
+				this.StreamBufferHandlingMode = new GenApi.Enumeration(pNodeMapTLDevice, handle);
 			}
 			catch (Exception)
 			{
@@ -196,8 +196,8 @@ namespace SpinnakerNET
 				// read from StreamAnnounceBufferMinimum, the second from
 				// StreamAnnouncedBufferCount.
 				node = pNodeMapTLDevice.GetNode<GenApi.Node>("StreamAnnounceBufferMinimum");
-				IntPtr handle9 = node.Handle;
-				this.StreamAnnounceBufferMinimum = new GenApi.Integer(pNodeMapTLDevice, handle9);
+				IntPtr handle = node.Handle;
+				this.StreamAnnounceBufferMinimum = new GenApi.Integer(pNodeMapTLDevice, handle);
 			}
 			catch (Exception)
 			{
@@ -206,8 +206,8 @@ namespace SpinnakerNET
 			try
 			{
 				node = pNodeMapTLDevice.GetNode<GenApi.Node>("StreamAnnouncedBufferCount");
-				IntPtr handle10 = node.Handle;
-				this.StreamAnnouncedBufferCount = new GenApi.Integer(pNodeMapTLDevice, handle10);
+				IntPtr handle = node.Handle;
+				this.StreamAnnouncedBufferCount = new GenApi.Integer(pNodeMapTLDevice, handle);
 			}
 			catch (Exception)
 			{
@@ -219,8 +219,8 @@ namespace SpinnakerNET
 				// independently. A device can expose some of them and not others, so do not assume
 				// that if one is present, all are.
 				node = pNodeMapTLDevice.GetNode<GenApi.Node>("StreamStartedFrameCount");
-				IntPtr handle11 = node.Handle;
-				this.StreamStartedFrameCount = new GenApi.Integer(pNodeMapTLDevice, handle11);
+				IntPtr handle = node.Handle;
+				this.StreamStartedFrameCount = new GenApi.Integer(pNodeMapTLDevice, handle);
 			}
 			catch (Exception)
 			{
@@ -229,8 +229,8 @@ namespace SpinnakerNET
 			try
 			{
 				node = pNodeMapTLDevice.GetNode<GenApi.Node>("StreamDeliveredFrameCount");
-				IntPtr handle12 = node.Handle;
-				this.StreamDeliveredFrameCount = new GenApi.Integer(pNodeMapTLDevice, handle12);
+				IntPtr handle = node.Handle;
+				this.StreamDeliveredFrameCount = new GenApi.Integer(pNodeMapTLDevice, handle);
 			}
 			catch (Exception)
 			{
@@ -239,8 +239,8 @@ namespace SpinnakerNET
 			try
 			{
 				node = pNodeMapTLDevice.GetNode<GenApi.Node>("StreamReceivedFrameCount");
-				IntPtr handle13 = node.Handle;
-				this.StreamReceivedFrameCount = new GenApi.Integer(pNodeMapTLDevice, handle13);
+				IntPtr handle = node.Handle;
+				this.StreamReceivedFrameCount = new GenApi.Integer(pNodeMapTLDevice, handle);
 			}
 			catch (Exception)
 			{
@@ -249,8 +249,8 @@ namespace SpinnakerNET
 			try
 			{
 				node = pNodeMapTLDevice.GetNode<GenApi.Node>("StreamIncompleteFrameCount");
-				IntPtr handle14 = node.Handle;
-				this.StreamIncompleteFrameCount = new GenApi.Integer(pNodeMapTLDevice, handle14);
+				IntPtr handle = node.Handle;
+				this.StreamIncompleteFrameCount = new GenApi.Integer(pNodeMapTLDevice, handle);
 			}
 			catch (Exception)
 			{
@@ -259,8 +259,8 @@ namespace SpinnakerNET
 			try
 			{
 				node = pNodeMapTLDevice.GetNode<GenApi.Node>("StreamLostFrameCount");
-				IntPtr handle15 = node.Handle;
-				this.StreamLostFrameCount = new GenApi.Integer(pNodeMapTLDevice, handle15);
+				IntPtr handle = node.Handle;
+				this.StreamLostFrameCount = new GenApi.Integer(pNodeMapTLDevice, handle);
 			}
 			catch (Exception)
 			{
@@ -269,8 +269,8 @@ namespace SpinnakerNET
 			try
 			{
 				node = pNodeMapTLDevice.GetNode<GenApi.Node>("StreamDroppedFrameCount");
-				IntPtr handle16 = node.Handle;
-				this.StreamDroppedFrameCount = new GenApi.Integer(pNodeMapTLDevice, handle16);
+				IntPtr handle = node.Handle;
+				this.StreamDroppedFrameCount = new GenApi.Integer(pNodeMapTLDevice, handle);
 			}
 			catch (Exception)
 			{
@@ -279,8 +279,8 @@ namespace SpinnakerNET
 			try
 			{
 				node = pNodeMapTLDevice.GetNode<GenApi.Node>("StreamInputBufferCount");
-				IntPtr handle17 = node.Handle;
-				this.StreamInputBufferCount = new GenApi.Integer(pNodeMapTLDevice, handle17);
+				IntPtr handle = node.Handle;
+				this.StreamInputBufferCount = new GenApi.Integer(pNodeMapTLDevice, handle);
 			}
 			catch (Exception)
 			{
@@ -289,8 +289,8 @@ namespace SpinnakerNET
 			try
 			{
 				node = pNodeMapTLDevice.GetNode<GenApi.Node>("StreamOutputBufferCount");
-				IntPtr handle18 = node.Handle;
-				this.StreamOutputBufferCount = new GenApi.Integer(pNodeMapTLDevice, handle18);
+				IntPtr handle = node.Handle;
+				this.StreamOutputBufferCount = new GenApi.Integer(pNodeMapTLDevice, handle);
 			}
 			catch (Exception)
 			{
@@ -302,8 +302,8 @@ namespace SpinnakerNET
 				// GevPacketResendMode are the only BoolNode wrappers in this class. Every counter
 				// and size is wrapped as an Integer.
 				node = pNodeMapTLDevice.GetNode<GenApi.Node>("StreamIsGrabbing");
-				IntPtr handle19 = node.Handle;
-				this.StreamIsGrabbing = new GenApi.BoolNode(pNodeMapTLDevice, handle19);
+				IntPtr handle = node.Handle;
+				this.StreamIsGrabbing = new GenApi.BoolNode(pNodeMapTLDevice, handle);
 			}
 			catch (Exception)
 			{
@@ -312,8 +312,8 @@ namespace SpinnakerNET
 			try
 			{
 				node = pNodeMapTLDevice.GetNode<GenApi.Node>("StreamChunkCountMaximum");
-				IntPtr handle20 = node.Handle;
-				this.StreamChunkCountMaximum = new GenApi.Integer(pNodeMapTLDevice, handle20);
+				IntPtr handle = node.Handle;
+				this.StreamChunkCountMaximum = new GenApi.Integer(pNodeMapTLDevice, handle);
 			}
 			catch (Exception)
 			{
@@ -322,8 +322,8 @@ namespace SpinnakerNET
 			try
 			{
 				node = pNodeMapTLDevice.GetNode<GenApi.Node>("StreamBufferAlignment");
-				IntPtr handle21 = node.Handle;
-				this.StreamBufferAlignment = new GenApi.Integer(pNodeMapTLDevice, handle21);
+				IntPtr handle = node.Handle;
+				this.StreamBufferAlignment = new GenApi.Integer(pNodeMapTLDevice, handle);
 			}
 			catch (Exception)
 			{
@@ -332,8 +332,8 @@ namespace SpinnakerNET
 			try
 			{
 				node = pNodeMapTLDevice.GetNode<GenApi.Node>("StreamCRCCheckEnable");
-				IntPtr handle22 = node.Handle;
-				this.StreamCRCCheckEnable = new GenApi.BoolNode(pNodeMapTLDevice, handle22);
+				IntPtr handle = node.Handle;
+				this.StreamCRCCheckEnable = new GenApi.BoolNode(pNodeMapTLDevice, handle);
 			}
 			catch (Exception)
 			{
@@ -342,8 +342,8 @@ namespace SpinnakerNET
 			try
 			{
 				node = pNodeMapTLDevice.GetNode<GenApi.Node>("StreamReceivedPacketCount");
-				IntPtr handle23 = node.Handle;
-				this.StreamReceivedPacketCount = new GenApi.Integer(pNodeMapTLDevice, handle23);
+				IntPtr handle = node.Handle;
+				this.StreamReceivedPacketCount = new GenApi.Integer(pNodeMapTLDevice, handle);
 			}
 			catch (Exception)
 			{
@@ -352,8 +352,8 @@ namespace SpinnakerNET
 			try
 			{
 				node = pNodeMapTLDevice.GetNode<GenApi.Node>("StreamMissedPacketCount");
-				IntPtr handle24 = node.Handle;
-				this.StreamMissedPacketCount = new GenApi.Integer(pNodeMapTLDevice, handle24);
+				IntPtr handle = node.Handle;
+				this.StreamMissedPacketCount = new GenApi.Integer(pNodeMapTLDevice, handle);
 			}
 			catch (Exception)
 			{
@@ -365,8 +365,8 @@ namespace SpinnakerNET
 				// wrapped as distinct properties. Either set, or both, may end up null, depending
 				// on which names the map contains.
 				node = pNodeMapTLDevice.GetNode<GenApi.Node>("StreamPacketResendEnable");
-				IntPtr handle25 = node.Handle;
-				this.StreamPacketResendEnable = new GenApi.BoolNode(pNodeMapTLDevice, handle25);
+				IntPtr handle = node.Handle;
+				this.StreamPacketResendEnable = new GenApi.BoolNode(pNodeMapTLDevice, handle);
 			}
 			catch (Exception)
 			{
@@ -375,8 +375,8 @@ namespace SpinnakerNET
 			try
 			{
 				node = pNodeMapTLDevice.GetNode<GenApi.Node>("StreamPacketResendTimeout");
-				IntPtr handle26 = node.Handle;
-				this.StreamPacketResendTimeout = new GenApi.Integer(pNodeMapTLDevice, handle26);
+				IntPtr handle = node.Handle;
+				this.StreamPacketResendTimeout = new GenApi.Integer(pNodeMapTLDevice, handle);
 			}
 			catch (Exception)
 			{
@@ -385,8 +385,8 @@ namespace SpinnakerNET
 			try
 			{
 				node = pNodeMapTLDevice.GetNode<GenApi.Node>("StreamPacketResendMaxRequests");
-				IntPtr handle27 = node.Handle;
-				this.StreamPacketResendMaxRequests = new GenApi.Integer(pNodeMapTLDevice, handle27);
+				IntPtr handle = node.Handle;
+				this.StreamPacketResendMaxRequests = new GenApi.Integer(pNodeMapTLDevice, handle);
 			}
 			catch (Exception)
 			{
@@ -395,8 +395,8 @@ namespace SpinnakerNET
 			try
 			{
 				node = pNodeMapTLDevice.GetNode<GenApi.Node>("StreamPacketResendRequestCount");
-				IntPtr handle28 = node.Handle;
-				this.StreamPacketResendRequestCount = new GenApi.Integer(pNodeMapTLDevice, handle28);
+				IntPtr handle = node.Handle;
+				this.StreamPacketResendRequestCount = new GenApi.Integer(pNodeMapTLDevice, handle);
 			}
 			catch (Exception)
 			{
@@ -405,8 +405,8 @@ namespace SpinnakerNET
 			try
 			{
 				node = pNodeMapTLDevice.GetNode<GenApi.Node>("StreamPacketResendRequestSuccessCount");
-				IntPtr handle29 = node.Handle;
-				this.StreamPacketResendRequestSuccessCount = new GenApi.Integer(pNodeMapTLDevice, handle29);
+				IntPtr handle = node.Handle;
+				this.StreamPacketResendRequestSuccessCount = new GenApi.Integer(pNodeMapTLDevice, handle);
 			}
 			catch (Exception)
 			{
@@ -415,8 +415,8 @@ namespace SpinnakerNET
 			try
 			{
 				node = pNodeMapTLDevice.GetNode<GenApi.Node>("StreamPacketResendRequestedPacketCount");
-				IntPtr handle30 = node.Handle;
-				this.StreamPacketResendRequestedPacketCount = new GenApi.Integer(pNodeMapTLDevice, handle30);
+				IntPtr handle = node.Handle;
+				this.StreamPacketResendRequestedPacketCount = new GenApi.Integer(pNodeMapTLDevice, handle);
 			}
 			catch (Exception)
 			{
@@ -425,8 +425,8 @@ namespace SpinnakerNET
 			try
 			{
 				node = pNodeMapTLDevice.GetNode<GenApi.Node>("StreamPacketResendReceivedPacketCount");
-				IntPtr handle31 = node.Handle;
-				this.StreamPacketResendReceivedPacketCount = new GenApi.Integer(pNodeMapTLDevice, handle31);
+				IntPtr handle = node.Handle;
+				this.StreamPacketResendReceivedPacketCount = new GenApi.Integer(pNodeMapTLDevice, handle);
 			}
 			catch (Exception)
 			{
@@ -437,8 +437,8 @@ namespace SpinnakerNET
 			try
 			{
 				node = pNodeMapTLDevice.GetNode<GenApi.Node>("GevPacketResendMode");
-				IntPtr handle32 = node.Handle;
-				this.GevPacketResendMode = new GenApi.BoolNode(pNodeMapTLDevice, handle32);
+				IntPtr handle = node.Handle;
+				this.GevPacketResendMode = new GenApi.BoolNode(pNodeMapTLDevice, handle);
 			}
 			catch (Exception)
 			{
@@ -447,8 +447,8 @@ namespace SpinnakerNET
 			try
 			{
 				node = pNodeMapTLDevice.GetNode<GenApi.Node>("GevMaximumNumberResendRequests");
-				IntPtr handle33 = node.Handle;
-				this.GevMaximumNumberResendRequests = new GenApi.Integer(pNodeMapTLDevice, handle33);
+				IntPtr handle = node.Handle;
+				this.GevMaximumNumberResendRequests = new GenApi.Integer(pNodeMapTLDevice, handle);
 			}
 			catch (Exception)
 			{
@@ -457,8 +457,8 @@ namespace SpinnakerNET
 			try
 			{
 				node = pNodeMapTLDevice.GetNode<GenApi.Node>("GevPacketResendTimeout");
-				IntPtr handle34 = node.Handle;
-				this.GevPacketResendTimeout = new GenApi.Integer(pNodeMapTLDevice, handle34);
+				IntPtr handle = node.Handle;
+				this.GevPacketResendTimeout = new GenApi.Integer(pNodeMapTLDevice, handle);
 			}
 			catch (Exception)
 			{
@@ -467,8 +467,8 @@ namespace SpinnakerNET
 			try
 			{
 				node = pNodeMapTLDevice.GetNode<GenApi.Node>("GevTotalPacketCount");
-				IntPtr handle35 = node.Handle;
-				this.GevTotalPacketCount = new GenApi.Integer(pNodeMapTLDevice, handle35);
+				IntPtr handle = node.Handle;
+				this.GevTotalPacketCount = new GenApi.Integer(pNodeMapTLDevice, handle);
 			}
 			catch (Exception)
 			{
@@ -477,8 +477,8 @@ namespace SpinnakerNET
 			try
 			{
 				node = pNodeMapTLDevice.GetNode<GenApi.Node>("GevFailedPacketCount");
-				IntPtr handle36 = node.Handle;
-				this.GevFailedPacketCount = new GenApi.Integer(pNodeMapTLDevice, handle36);
+				IntPtr handle = node.Handle;
+				this.GevFailedPacketCount = new GenApi.Integer(pNodeMapTLDevice, handle);
 			}
 			catch (Exception)
 			{
@@ -487,8 +487,8 @@ namespace SpinnakerNET
 			try
 			{
 				node = pNodeMapTLDevice.GetNode<GenApi.Node>("GevResendPacketCount");
-				IntPtr handle37 = node.Handle;
-				this.GevResendPacketCount = new GenApi.Integer(pNodeMapTLDevice, handle37);
+				IntPtr handle = node.Handle;
+				this.GevResendPacketCount = new GenApi.Integer(pNodeMapTLDevice, handle);
 			}
 			catch (Exception)
 			{
@@ -499,8 +499,8 @@ namespace SpinnakerNET
 			try
 			{
 				node = pNodeMapTLDevice.GetNode<GenApi.Node>("StreamFailedBufferCount");
-				IntPtr handle38 = node.Handle;
-				this.StreamFailedBufferCount = new GenApi.Integer(pNodeMapTLDevice, handle38);
+				IntPtr handle = node.Handle;
+				this.StreamFailedBufferCount = new GenApi.Integer(pNodeMapTLDevice, handle);
 			}
 			catch (Exception)
 			{
@@ -509,8 +509,8 @@ namespace SpinnakerNET
 			try
 			{
 				node = pNodeMapTLDevice.GetNode<GenApi.Node>("GevResendRequestCount");
-				IntPtr handle39 = node.Handle;
-				this.GevResendRequestCount = new GenApi.Integer(pNodeMapTLDevice, handle39);
+				IntPtr handle = node.Handle;
+				this.GevResendRequestCount = new GenApi.Integer(pNodeMapTLDevice, handle);
 			}
 			catch (Exception)
 			{
@@ -519,8 +519,8 @@ namespace SpinnakerNET
 			try
 			{
 				node = pNodeMapTLDevice.GetNode<GenApi.Node>("StreamBlockTransferSize");
-				IntPtr handle40 = node.Handle;
-				this.StreamBlockTransferSize = new GenApi.Integer(pNodeMapTLDevice, handle40);
+				IntPtr handle = node.Handle;
+				this.StreamBlockTransferSize = new GenApi.Integer(pNodeMapTLDevice, handle);
 			}
 			catch (Exception)
 			{

@@ -8,9 +8,9 @@ namespace SpinnakerNET
         /// <summary>
         /// Forwards to the sibling routine unchanged; its exceptions propagate to the caller.
         /// </summary>
-        private void attClientDmaCircularizeDevicesAppearingOnBus()
+        private void OnDevicesAppearingOnBus()
         {
-            areClientDmaCircularizeDevicesAppearingOnBus();
+            RefreshNodesForNewDevices();
         }
     }
 }

@@ -30,10 +30,9 @@ namespace SpinnakerNET
 		private unsafe void ReleaseUserNonContiguousBuffers()
 		{
 			byte** ptr = this.m_ppUserNonContiguousBuffer;
-			bool flag = (void*)ptr != null;
-			if (flag)
+			if (ptr != null)
 			{
-				Module1.free((void*)ptr);
+				NativeHeap.free(ptr);
 				this.m_ppUserNonContiguousBuffer = null;
 			}
 		}
@@ -45,17 +44,11 @@ namespace SpinnakerNET
 		public virtual GenApi.INodeMap GetTLDeviceNodeMap()
 		{
 			GenApi.NodeMap nodeMap = this.m_pGenTLNodeMap;
-			bool flag = nodeMap != null;
-			GenApi.INodeMap result;
-			if (flag)
+			if (nodeMap != null)
 			{
-				result = nodeMap;
+				return nodeMap;
 			}
-			else
-			{
-				throw new SpinnakerException("Parameter m_pGenTLNodeMap is not initialized");
-			}
-			return result;
+			throw new SpinnakerException("Parameter m_pGenTLNodeMap is not initialized");
 		}
 
 		/// <summary>
@@ -64,17 +57,11 @@ namespace SpinnakerNET
 		public virtual GenApi.INodeMap GetTLStreamNodeMap()
 		{
 			GenApi.NodeMap nodeMap = this.m_pStreamNodeMap;
-			bool flag = nodeMap != null;
-			GenApi.INodeMap result;
-			if (flag)
+			if (nodeMap != null)
 			{
-				result = nodeMap;
+				return nodeMap;
 			}
-			else
-			{
-				throw new SpinnakerException("Parameter m_pStreamNodeMap is not initialized");
-			}
-			return result;
+			throw new SpinnakerException("Parameter m_pStreamNodeMap is not initialized");
 		}
 
 		internal unsafe ManagedCameraBase()
@@ -95,8 +82,7 @@ namespace SpinnakerNET
 		internal unsafe Spinnaker.CameraBase* GetNativeCameraPtrBase()
 		{
 			Spinnaker.CameraBase* pNativeCameraBase = this.m_pNativeCameraBase;
-			bool flag = (void*)pNativeCameraBase == null;
-			if (flag)
+			if (pNativeCameraBase == null)
 			{
 				throw new ObjectDisposedException(this.ToString());
 			}

@@ -41,19 +41,12 @@ namespace SpinnakerNET
         public virtual bool UpdateCameras(bool updateInterfaces)
         {
             ManagedInterfaceList interfaceList = GetInterfaces(updateInterfaces);
-            uint count = (uint)interfaceList.Count;
 
             bool isDirty = false;
-            uint index = 0;
             // With zero interfaces the loop never runs and the result is false.
-            if (0 < count)
+            for (int index = 0; index < interfaceList.Count; ++index)
             {
-                do
-                {
-                    isDirty |= interfaceList[(int)index].UpdateCameras();
-                    ++index;
-                }
-                while (index < count);
+                isDirty |= interfaceList[index].UpdateCameras();
             }
 
             DisposeInterfaces(interfaceList);
@@ -93,12 +86,12 @@ namespace SpinnakerNET
         /// </summary>
         public virtual LibraryVersion GetLibraryVersion()
         {
-            LibraryVersion managedPointer = new LibraryVersion();
-            managedPointer.major = 2;
-            managedPointer.minor = 6;
-            managedPointer.type = 0;
-            managedPointer.build = 156;
-            return managedPointer;
+            LibraryVersion version = new LibraryVersion();
+            version.major = 2;
+            version.minor = 6;
+            version.type = 0;
+            version.build = 156;
+            return version;
         }
 
         /// <summary>

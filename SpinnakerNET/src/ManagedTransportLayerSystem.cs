@@ -80,11 +80,10 @@ namespace SpinnakerNET
                 // If GetNode returns null, reading Handle throws NullReferenceException. The catch
                 // below turns that into a null property, the same as any error the wrapper
                 // constructor raises.
-                StringNode tLIDNode = new StringNode(pNodeMapTLDevice, pNodeMapTLDevice.GetNode<Node>("TLID").Handle);
                 // The setter is virtual and runs inside this constructor. An override in a derived
                 // class therefore executes before that class's own constructor body and must not
                 // depend on fields set there.
-                TLID = tLIDNode;
+                TLID = new StringNode(pNodeMapTLDevice, pNodeMapTLDevice.GetNode<Node>("TLID").Handle);
             }
             catch (Exception)
             {
@@ -94,8 +93,7 @@ namespace SpinnakerNET
             }
             try
             {
-                StringNode tLVendorNameNode = new StringNode(pNodeMapTLDevice, pNodeMapTLDevice.GetNode<Node>("TLVendorName").Handle);
-                TLVendorName = tLVendorNameNode;
+                TLVendorName = new StringNode(pNodeMapTLDevice, pNodeMapTLDevice.GetNode<Node>("TLVendorName").Handle);
             }
             catch (Exception)
             {
@@ -103,8 +101,7 @@ namespace SpinnakerNET
             }
             try
             {
-                StringNode tLModelNameNode = new StringNode(pNodeMapTLDevice, pNodeMapTLDevice.GetNode<Node>("TLModelName").Handle);
-                TLModelName = tLModelNameNode;
+                TLModelName = new StringNode(pNodeMapTLDevice, pNodeMapTLDevice.GetNode<Node>("TLModelName").Handle);
             }
             catch (Exception)
             {
@@ -112,8 +109,7 @@ namespace SpinnakerNET
             }
             try
             {
-                StringNode tLVersionNode = new StringNode(pNodeMapTLDevice, pNodeMapTLDevice.GetNode<Node>("TLVersion").Handle);
-                TLVersion = tLVersionNode;
+                TLVersion = new StringNode(pNodeMapTLDevice, pNodeMapTLDevice.GetNode<Node>("TLVersion").Handle);
             }
             catch (Exception)
             {
@@ -121,8 +117,7 @@ namespace SpinnakerNET
             }
             try
             {
-                StringNode tLFileNameNode = new StringNode(pNodeMapTLDevice, pNodeMapTLDevice.GetNode<Node>("TLFileName").Handle);
-                TLFileName = tLFileNameNode;
+                TLFileName = new StringNode(pNodeMapTLDevice, pNodeMapTLDevice.GetNode<Node>("TLFileName").Handle);
             }
             catch (Exception)
             {
@@ -130,8 +125,7 @@ namespace SpinnakerNET
             }
             try
             {
-                StringNode tLDisplayNameNode = new StringNode(pNodeMapTLDevice, pNodeMapTLDevice.GetNode<Node>("TLDisplayName").Handle);
-                TLDisplayName = tLDisplayNameNode;
+                TLDisplayName = new StringNode(pNodeMapTLDevice, pNodeMapTLDevice.GetNode<Node>("TLDisplayName").Handle);
             }
             catch (Exception)
             {
@@ -139,8 +133,7 @@ namespace SpinnakerNET
             }
             try
             {
-                StringNode tLPathNode = new StringNode(pNodeMapTLDevice, pNodeMapTLDevice.GetNode<Node>("TLPath").Handle);
-                TLPath = tLPathNode;
+                TLPath = new StringNode(pNodeMapTLDevice, pNodeMapTLDevice.GetNode<Node>("TLPath").Handle);
             }
             catch (Exception)
             {
@@ -150,8 +143,7 @@ namespace SpinnakerNET
             {
                 // TLType is an Enumeration node, unlike the string nodes above. Its entries come
                 // from the node map.
-                Enumeration tLTypeNode = new Enumeration(pNodeMapTLDevice, pNodeMapTLDevice.GetNode<Node>("TLType").Handle);
-                TLType = tLTypeNode;
+                TLType = new Enumeration(pNodeMapTLDevice, pNodeMapTLDevice.GetNode<Node>("TLType").Handle);
             }
             catch (Exception)
             {
@@ -162,8 +154,7 @@ namespace SpinnakerNET
                 // Each version part is a separate Integer node, and any one can be missing while
                 // the others load. A caller combining them must check each for null. For example,
                 // major 1 and minor 5 are two reads, not one value.
-                Integer genTLVersionMajorNode = new Integer(pNodeMapTLDevice, pNodeMapTLDevice.GetNode<Node>("GenTLVersionMajor").Handle);
-                GenTLVersionMajor = genTLVersionMajorNode;
+                GenTLVersionMajor = new Integer(pNodeMapTLDevice, pNodeMapTLDevice.GetNode<Node>("GenTLVersionMajor").Handle);
             }
             catch (Exception)
             {
@@ -171,8 +162,7 @@ namespace SpinnakerNET
             }
             try
             {
-                Integer genTLVersionMinorNode = new Integer(pNodeMapTLDevice, pNodeMapTLDevice.GetNode<Node>("GenTLVersionMinor").Handle);
-                GenTLVersionMinor = genTLVersionMinorNode;
+                GenTLVersionMinor = new Integer(pNodeMapTLDevice, pNodeMapTLDevice.GetNode<Node>("GenTLVersionMinor").Handle);
             }
             catch (Exception)
             {
@@ -180,8 +170,7 @@ namespace SpinnakerNET
             }
             try
             {
-                Integer genTLSFNCVersionMajorNode = new Integer(pNodeMapTLDevice, pNodeMapTLDevice.GetNode<Node>("GenTLSFNCVersionMajor").Handle);
-                GenTLSFNCVersionMajor = genTLSFNCVersionMajorNode;
+                GenTLSFNCVersionMajor = new Integer(pNodeMapTLDevice, pNodeMapTLDevice.GetNode<Node>("GenTLSFNCVersionMajor").Handle);
             }
             catch (Exception)
             {
@@ -189,8 +178,7 @@ namespace SpinnakerNET
             }
             try
             {
-                Integer genTLSFNCVersionMinorNode = new Integer(pNodeMapTLDevice, pNodeMapTLDevice.GetNode<Node>("GenTLSFNCVersionMinor").Handle);
-                GenTLSFNCVersionMinor = genTLSFNCVersionMinorNode;
+                GenTLSFNCVersionMinor = new Integer(pNodeMapTLDevice, pNodeMapTLDevice.GetNode<Node>("GenTLSFNCVersionMinor").Handle);
             }
             catch (Exception)
             {
@@ -198,8 +186,7 @@ namespace SpinnakerNET
             }
             try
             {
-                Integer genTLSFNCVersionSubMinorNode = new Integer(pNodeMapTLDevice, pNodeMapTLDevice.GetNode<Node>("GenTLSFNCVersionSubMinor").Handle);
-                GenTLSFNCVersionSubMinor = genTLSFNCVersionSubMinorNode;
+                GenTLSFNCVersionSubMinor = new Integer(pNodeMapTLDevice, pNodeMapTLDevice.GetNode<Node>("GenTLSFNCVersionSubMinor").Handle);
             }
             catch (Exception)
             {
@@ -207,8 +194,7 @@ namespace SpinnakerNET
             }
             try
             {
-                Integer gevVersionMajorNode = new Integer(pNodeMapTLDevice, pNodeMapTLDevice.GetNode<Node>("GevVersionMajor").Handle);
-                GevVersionMajor = gevVersionMajorNode;
+                GevVersionMajor = new Integer(pNodeMapTLDevice, pNodeMapTLDevice.GetNode<Node>("GevVersionMajor").Handle);
             }
             catch (Exception)
             {
@@ -216,8 +202,7 @@ namespace SpinnakerNET
             }
             try
             {
-                Integer gevVersionMinorNode = new Integer(pNodeMapTLDevice, pNodeMapTLDevice.GetNode<Node>("GevVersionMinor").Handle);
-                GevVersionMinor = gevVersionMinorNode;
+                GevVersionMinor = new Integer(pNodeMapTLDevice, pNodeMapTLDevice.GetNode<Node>("GevVersionMinor").Handle);
             }
             catch (Exception)
             {
@@ -227,8 +212,7 @@ namespace SpinnakerNET
             {
                 // In GenTL SFNC, executing InterfaceUpdateList refreshes the interface entries
                 // that InterfaceSelector indexes.
-                Command interfaceUpdateListNode = new Command(pNodeMapTLDevice, pNodeMapTLDevice.GetNode<Node>("InterfaceUpdateList").Handle);
-                InterfaceUpdateList = interfaceUpdateListNode;
+                InterfaceUpdateList = new Command(pNodeMapTLDevice, pNodeMapTLDevice.GetNode<Node>("InterfaceUpdateList").Handle);
             }
             catch (Exception)
             {
@@ -239,8 +223,7 @@ namespace SpinnakerNET
                 // Under GenICam selector rules, InterfaceID, InterfaceDisplayName and the
                 // GevInterface nodes below report the interface this index selects. Set it before
                 // reading them.
-                Integer interfaceSelectorNode = new Integer(pNodeMapTLDevice, pNodeMapTLDevice.GetNode<Node>("InterfaceSelector").Handle);
-                InterfaceSelector = interfaceSelectorNode;
+                InterfaceSelector = new Integer(pNodeMapTLDevice, pNodeMapTLDevice.GetNode<Node>("InterfaceSelector").Handle);
             }
             catch (Exception)
             {
@@ -248,8 +231,7 @@ namespace SpinnakerNET
             }
             try
             {
-                StringNode interfaceIDNode = new StringNode(pNodeMapTLDevice, pNodeMapTLDevice.GetNode<Node>("InterfaceID").Handle);
-                InterfaceID = interfaceIDNode;
+                InterfaceID = new StringNode(pNodeMapTLDevice, pNodeMapTLDevice.GetNode<Node>("InterfaceID").Handle);
             }
             catch (Exception)
             {
@@ -257,8 +239,7 @@ namespace SpinnakerNET
             }
             try
             {
-                StringNode interfaceDisplayNameNode = new StringNode(pNodeMapTLDevice, pNodeMapTLDevice.GetNode<Node>("InterfaceDisplayName").Handle);
-                InterfaceDisplayName = interfaceDisplayNameNode;
+                InterfaceDisplayName = new StringNode(pNodeMapTLDevice, pNodeMapTLDevice.GetNode<Node>("InterfaceDisplayName").Handle);
             }
             catch (Exception)
             {
@@ -266,8 +247,7 @@ namespace SpinnakerNET
             }
             try
             {
-                Integer gevInterfaceMACAddressNode = new Integer(pNodeMapTLDevice, pNodeMapTLDevice.GetNode<Node>("GevInterfaceMACAddress").Handle);
-                GevInterfaceMACAddress = gevInterfaceMACAddressNode;
+                GevInterfaceMACAddress = new Integer(pNodeMapTLDevice, pNodeMapTLDevice.GetNode<Node>("GevInterfaceMACAddress").Handle);
             }
             catch (Exception)
             {
@@ -275,8 +255,7 @@ namespace SpinnakerNET
             }
             try
             {
-                Integer gevInterfaceDefaultIPAddressNode = new Integer(pNodeMapTLDevice, pNodeMapTLDevice.GetNode<Node>("GevInterfaceDefaultIPAddress").Handle);
-                GevInterfaceDefaultIPAddress = gevInterfaceDefaultIPAddressNode;
+                GevInterfaceDefaultIPAddress = new Integer(pNodeMapTLDevice, pNodeMapTLDevice.GetNode<Node>("GevInterfaceDefaultIPAddress").Handle);
             }
             catch (Exception)
             {
@@ -284,8 +263,7 @@ namespace SpinnakerNET
             }
             try
             {
-                Integer gevInterfaceDefaultSubnetMaskNode = new Integer(pNodeMapTLDevice, pNodeMapTLDevice.GetNode<Node>("GevInterfaceDefaultSubnetMask").Handle);
-                GevInterfaceDefaultSubnetMask = gevInterfaceDefaultSubnetMaskNode;
+                GevInterfaceDefaultSubnetMask = new Integer(pNodeMapTLDevice, pNodeMapTLDevice.GetNode<Node>("GevInterfaceDefaultSubnetMask").Handle);
             }
             catch (Exception)
             {
@@ -293,8 +271,7 @@ namespace SpinnakerNET
             }
             try
             {
-                Integer gevInterfaceDefaultGatewayNode = new Integer(pNodeMapTLDevice, pNodeMapTLDevice.GetNode<Node>("GevInterfaceDefaultGateway").Handle);
-                GevInterfaceDefaultGateway = gevInterfaceDefaultGatewayNode;
+                GevInterfaceDefaultGateway = new Integer(pNodeMapTLDevice, pNodeMapTLDevice.GetNode<Node>("GevInterfaceDefaultGateway").Handle);
             }
             catch (Exception)
             {
@@ -304,8 +281,7 @@ namespace SpinnakerNET
             {
                 // The three Enumerate nodes are BoolNode wrappers. Like the rest, each is null if
                 // its name cannot be looked up in this node map.
-                BoolNode enumerateGEVInterfacesNode = new BoolNode(pNodeMapTLDevice, pNodeMapTLDevice.GetNode<Node>("EnumerateGEVInterfaces").Handle);
-                EnumerateGEVInterfaces = enumerateGEVInterfacesNode;
+                EnumerateGEVInterfaces = new BoolNode(pNodeMapTLDevice, pNodeMapTLDevice.GetNode<Node>("EnumerateGEVInterfaces").Handle);
             }
             catch (Exception)
             {
@@ -313,8 +289,7 @@ namespace SpinnakerNET
             }
             try
             {
-                BoolNode enumerateUSBInterfacesNode = new BoolNode(pNodeMapTLDevice, pNodeMapTLDevice.GetNode<Node>("EnumerateUSBInterfaces").Handle);
-                EnumerateUSBInterfaces = enumerateUSBInterfacesNode;
+                EnumerateUSBInterfaces = new BoolNode(pNodeMapTLDevice, pNodeMapTLDevice.GetNode<Node>("EnumerateUSBInterfaces").Handle);
             }
             catch (Exception)
             {
@@ -322,8 +297,7 @@ namespace SpinnakerNET
             }
             try
             {
-                BoolNode enumerateGen2CamerasNode = new BoolNode(pNodeMapTLDevice, pNodeMapTLDevice.GetNode<Node>("EnumerateGen2Cameras").Handle);
-                EnumerateGen2Cameras = enumerateGen2CamerasNode;
+                EnumerateGen2Cameras = new BoolNode(pNodeMapTLDevice, pNodeMapTLDevice.GetNode<Node>("EnumerateGen2Cameras").Handle);
             }
             catch (Exception)
             {

@@ -100,12 +100,12 @@ namespace SpinnakerNET
 
         public unsafe ManagedImage()
         {
-            m_pNativeImage = Module1.Wrap<ImagePtr>(new NativeImage { PixelFormat = PixelFormatEnums.Mono8 });
+            m_pNativeImage = NativeHeap.Wrap<ImagePtr>(new NativeImage { PixelFormat = PixelFormatEnums.Mono8 });
         }
 
         internal unsafe ManagedImage(NativeImage pImage)
         {
-            m_pNativeImage = Module1.Wrap<ImagePtr>(pImage);
+            m_pNativeImage = NativeHeap.Wrap<ImagePtr>(pImage);
             m_bInUse = true;
         }
 
@@ -118,7 +118,7 @@ namespace SpinnakerNET
         {
             get
             {
-                NativeImage pImage = (NativeImage)Module1.Target(m_pNativeImage);
+                NativeImage pImage = (NativeImage)NativeHeap.Target(m_pNativeImage);
                 if (pImage == null)
                     throw new ObjectDisposedException(ToString());
                 return pImage;
@@ -525,10 +525,10 @@ namespace SpinnakerNET
 
         protected virtual unsafe void Dispose(bool disposing)
         {
-            NativeImage p = (NativeImage)Module1.Target(m_pNativeImage);
+            NativeImage p = (NativeImage)NativeHeap.Target(m_pNativeImage);
             if (p != null)
                 p.Release();
-            Module1.free(m_pNativeImage);
+            NativeHeap.free(m_pNativeImage);
             m_pNativeImage = null;
         }
 

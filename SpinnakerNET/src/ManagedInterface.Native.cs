@@ -15,14 +15,14 @@ namespace SpinnakerNET
         {
             m_pSystem = pSystem;
             m_pNativeSystemPtr = pSystem.GetNativeSystemPtr();
-            m_pNativeInterface = Module1.Wrap<InterfacePtr>(pInterface);
+            m_pNativeInterface = NativeHeap.Wrap<InterfacePtr>(pInterface);
             m_pNodeMap = new NodeMap(pInterface.TLMap);
             m_genTLInterfaceInfo = new ManagedTransportLayerInterface(m_pNodeMap);
         }
 
         private unsafe NativeInterface native()
         {
-            NativeInterface pInterface = (NativeInterface)Module1.Target(m_pNativeInterface);
+            NativeInterface pInterface = (NativeInterface)NativeHeap.Target(m_pNativeInterface);
             if (pInterface == null)
                 throw new ObjectDisposedException(ToString());
             return pInterface;
@@ -89,14 +89,14 @@ namespace SpinnakerNET
 
         public virtual unsafe bool IsValid()
         {
-            NativeInterface pInterface = (NativeInterface)Module1.Target(m_pNativeInterface);
+            NativeInterface pInterface = (NativeInterface)NativeHeap.Target(m_pNativeInterface);
             return pInterface != null && NativeSystem.Instance.Interfaces.Contains(pInterface);
         }
 
         /// <summary>Releases the native interface.</summary>
-        private unsafe void bxy()
+        private unsafe void ReleaseUnmanaged()
         {
-            Module1.free(m_pNativeInterface);
+            NativeHeap.free(m_pNativeInterface);
             m_pNativeInterface = null;
         }
     }

@@ -12,7 +12,7 @@ namespace SpinnakerNET
         internal unsafe ManagedCamera(NativeCamera pCamera)
         {
             Attach(pCamera);
-            m_pNativeCamera = Module1.Wrap<CameraPtr>(pCamera);
+            m_pNativeCamera = NativeHeap.Wrap<CameraPtr>(pCamera);
         }
 
         /// <summary>Initialises the camera and binds each feature property to the node of its name.</summary>
@@ -37,7 +37,7 @@ namespace SpinnakerNET
         }
 
         /// <summary>Devices appearing on the bus may change what the nodes show: they are read anew.</summary>
-        private void areClientDmaCircularizeDevicesAppearingOnBus()
+        private void RefreshNodesForNewDevices()
         {
             if (m_pNodeMap != null)
                 m_pNodeMap.InvalidateNodes();

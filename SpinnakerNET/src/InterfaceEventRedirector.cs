@@ -19,6 +19,6 @@ namespace SpinnakerNET
     [StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Size = 104)]
     unsafe struct InterfaceEventRedirector
     {
-        private Int64 bya;
+        private Int64 _data;
     }
 }

@@ -36,14 +36,14 @@ namespace SpinnakerNET
         }
 
         /// <summary>
-        /// Drops the managed references before calling bxy. The same bxy call also runs on the
+        /// Drops the managed references before calling ReleaseUnmanaged. The same ReleaseUnmanaged call also runs on the
         /// finalizer path, which cannot touch the managed references.
         /// </summary>
         private void ReleaseManaged()
         {
             m_genTLInterfaceInfo = null;
             m_pNodeMap = null;
-            bxy();
+            ReleaseUnmanaged();
         }
 
         public virtual ManagedCameraList GetCameras()
@@ -87,7 +87,7 @@ namespace SpinnakerNET
                 ReleaseManaged();
                 return;
             }
-            bxy();
+            ReleaseUnmanaged();
         }
 
         public void Dispose()

@@ -16,6 +16,6 @@ namespace SpinnakerNET
        [StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Size = 48)]
        public unsafe struct LoggingEventRedirector
         {
-            private Int64 alp;
+            private Int64 _data;
         }
 }
