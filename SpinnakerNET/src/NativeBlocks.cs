@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 /// Size reserves 144 bytes for a native value. The single declared long field covers only the first
 /// 8; the layout supplies the rest.
 /// </summary>
-[StructLayout((LayoutKind.Sequential), Size = 144)]
+[StructLayout(LayoutKind.Sequential, Size = 144)]
 [NativeCppClass]
 [UnsafeValueType]
 internal struct NativeBlock144
@@ -17,14 +17,14 @@ internal struct NativeBlock144
 /// These blocks follow the same scheme: the Size value, not the field, sets the byte count.
 /// </summary>
 [NativeCppClass]
-[StructLayout((LayoutKind.Sequential), Size = 36)]
+[StructLayout(LayoutKind.Sequential, Size = 36)]
 [UnsafeValueType]
 internal struct NativeBlock36
 {
     private long _data;
 }
 
-[StructLayout((LayoutKind.Sequential), Size = 38)]
+[StructLayout(LayoutKind.Sequential, Size = 38)]
 [UnsafeValueType]
 [NativeCppClass]
 internal struct NativeBlock38
@@ -34,7 +34,7 @@ internal struct NativeBlock38
 
 [UnsafeValueType]
 [NativeCppClass]
-[StructLayout((LayoutKind.Sequential), Size = 40)]
+[StructLayout(LayoutKind.Sequential, Size = 40)]
 internal struct NativeBlock40
 {
     private long _data;
@@ -42,7 +42,7 @@ internal struct NativeBlock40
 
 [UnsafeValueType]
 [NativeCppClass]
-[StructLayout((LayoutKind.Sequential), Size = 41)]
+[StructLayout(LayoutKind.Sequential, Size = 41)]
 internal struct NativeBlock41
 {
     private long _data;
@@ -50,7 +50,7 @@ internal struct NativeBlock41
 
 [NativeCppClass]
 [UnsafeValueType]
-[StructLayout((LayoutKind.Sequential), Size = 42)]
+[StructLayout(LayoutKind.Sequential, Size = 42)]
 internal struct NativeBlock42
 {
     private long _data;
