@@ -36,8 +36,8 @@ namespace SpinnakerNET
         }
 
         /// <summary>
-        /// Drops the managed references before calling ReleaseUnmanaged. The same ReleaseUnmanaged call also runs on the
-        /// finalizer path, which cannot touch the managed references.
+        /// Drops the managed references before calling ReleaseUnmanaged. The same ReleaseUnmanaged
+        /// call also runs on the finalizer path, which cannot touch the managed references.
         /// </summary>
         private void ReleaseManaged()
         {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Threading;
 using System.Runtime.InteropServices;
 using System.Drawing;
 using System.Drawing.Imaging;
